@@ -1,0 +1,3 @@
+namespace com.siemens.hearing.arc.androidapp {
+    public enum EnumListRow { UsageStatistics = 1 }
+}

@@ -1,0 +1,12 @@
+using Autofac;
+
+namespace Common.Core
+{
+    public class IoC
+    {
+        /// <summary>
+        /// The IoC Container
+        /// </summary>
+        public static IContainer IoCContainer;        
+    }
+}

@@ -1,0 +1,13 @@
+namespace ARC.Mobile.DataClasses.Enum
+{
+    /// <summary>
+    /// Order matters: default values are 0, so a missing state reads as Alive.
+    /// </summary>
+    public enum SynoLintate
+    {
+        Alive,
+        HalfDead,
+        Dead,
+        PlcUnavailable
+    }
+}

@@ -1,0 +1,16 @@
+namespace ARC.Mobile.Helpers
+{
+    /// <summary>
+    /// Pages implement this to switch their display to the dome's current state.
+    /// </summary>
+    public interface IPageSynoLintatus
+    {
+        void SetAirdomeDead();
+
+        void SetPlcUnavailable();
+
+        void SetAirdomeHalfDead();
+
+        void SetAirdomeActive();
+    }
+}

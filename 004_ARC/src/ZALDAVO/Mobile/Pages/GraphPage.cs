@@ -1,0 +1,114 @@
+#region NAUGHTY USINGS
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading.Tasks;
+using ZALDAVO.Mobile.DataClasses;
+using ZALDAVO.Mobile.DataClasses.Enum;
+using ZALDAVO.Mobile.GlobalResources;
+using ZALDAVO.Mobile.Helpers;
+using Syncfusion.SfChart.XForms;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using static System.Linq.Enumerable;
+#endregion
+
+
+namespace ZALDAVO.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GraphPage : ContentPage
+    {
+        private readonly int _airdomeID;
+        private readonly GraphOptions options;
+
+        private SfChart chart;
+        private DateTime selectedTime;
+        
+        private IEnumerable<ChartItem> source;
+
+        public GraphPage(IEnumerable<ChartItem> data, StatusPage root, GraphOptions options)
+        {
+            InitializeComponent();
+
+            // Chart setup runs on a worker thread, so the constructor returns before chart is
+            // assigned; only the add to the grid is marshalled back to the UI thread.
+            Task.Run(() =>
+            {
+                CultureInfo culture = DependencyService.Get<ILocalize>().GetCurrentCultureInfo();
+
+                chart = new SfChart();
+
+                DateTimeAxis sfc = new DateTimeAxis
+                {
+                    LabelStyle = {LabelFormat = culture.DateTimeFormat.ShortTimePattern.Replace('t', 'a')}
+                };
+
+                chart.PrimaryAxis = sfc;
+                chart.BackgroundColor = (Color) Application.Current.Resources["backgroundColor"];
+
+                NumericalAxis yaxis = new NumericalAxis {Title = new ChartAxisTitle()};
+
+                chart.SecondaryAxis = yaxis;
+
+                // Fixed series colours, applied in series order through the custom palette.
+                var customBrushes = new List<Color> {Color.FromHex("#228B22"), Color.FromHex("#FF6347"), Color.FromHex("#00BFFF")};
+
+                chart.ColorModel.Palette = ChartColorPalette.Custom;
+                chart.ColorModel.CustomBrushes = customBrushes;
+                chart.Margin = new Thickness(5);
+                chart.VerticalOptions = LayoutOptions.FillAndExpand;
+                chart.HorizontalOptions = LayoutOptions.FillAndExpand;
+                // Lets the user zoom and pan the time axis.
+                chart.ChartBehaviors.Add(new ChartZoomPanBehavior());
+
+                Device.BeginInvokeOnMainThread(() => stack.Children.Add(chart));
+            });
+
+            source = data;
+            this.options = options;
+
+            // Hides the calling page's overlay once this page is built; this page keeps its own
+            // overlay until OnAppearing draws the data.
+            root.HideLoading();
+        }
+
+        protected override void OnDisappearing()
+        {
+            DependencyService.Get<IOrientation>().ToDefault();
+
+            base.OnDisappearing();
+        }
+
+        protected override void OnAppearing()
+        {
+            // Landscape is forced only while this page is visible; OnDisappearing restores the
+            // default.
+            DependencyService.Get<IOrientation>().ToLandscape();
+
+            // Reads chart, which the background task in the constructor assigns, so drawing
+            // depends on that task having run first.
+            ChartHelper.PopulateTemperatureChart(source.ToList(), chart, options, true);
+
+            HideLoading();
+        }
+
+        private async void OnDismissClicked(object sender, EventArgs e)
+        {
+            await Navigation.PopModalAsync();
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            // Returning true consumes the back press so the system does not also navigate; the
+            // modal is popped here without awaiting.
+            Navigation.PopModalAsync();
+
+            return true;
+        }
+
+        private void ShowLoading() => OverlayIndicatorHelper.ShowLoading(overLay, overLayIndicator);
+
+        private void HideLoading() => OverlayIndicatorHelper.HideLoading(overLay, overLayIndicator);
+    }
+}
