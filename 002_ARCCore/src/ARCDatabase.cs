@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Core;
 using SQLite;
-using Common.Core.Diagnostics;
-using CommonTypes.Types.Diagnostics;
 using System.Globalization;
 
 namespace ARC.Core

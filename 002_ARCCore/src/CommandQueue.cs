@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ARC.Models.Messages;
 using Autofac;
 using Common.Core;
 using Common.Core.AppCenter;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common.Logger;
 using SQLite;
 
 namespace ARC.Core

@@ -195,8 +195,11 @@ namespace ARC.Core
         Hulc,
         Audionova,
         Test,
+        Amore,
+        Evvidor_Tek,
+        Midanex,
         /// <summary>
-        /// Count equals the number of brands listed above it (14), so new brands go before Count.
+        /// Count equals the number of brands listed above it (18), so new brands go before Count.
         /// Neutral is fixed at 32 and stays apart from the sequential values.
         /// </summary>
         Count,

@@ -1,5 +1,4 @@
 using System;
-using Common.Logger;
 using SQLite;
 
 namespace ARC.Core

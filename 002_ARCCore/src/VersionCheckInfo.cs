@@ -1,8 +1,6 @@
-using ARC.Core.BusinessLayer.Connect;
 using ARC.Core.BusinessLayer.Managers.Configuration;
 using Autofac;
 using Common.Core;
-using Common.Core.Logging;
 
 namespace ARC.Core
 {

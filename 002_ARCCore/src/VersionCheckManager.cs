@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Common.Core.IoC;
+using static Common.Core.IoC;
 using Common.Core;
 using Common.Core.AppCenter;
 using System.Xml.Linq;

@@ -3,7 +3,7 @@ using ARC.Core.BusinessLayer.Managers.HttpManager;
 using Autofac;
 using Common.Core;
 using Common.Core.AppCenter;
-using Common.Core.IoC;
+using static Common.Core.IoC;
 using System;
 
 namespace ARC.Core.BusinessLayer.EndOfLife

@@ -1,6 +1,5 @@
 using Autofac;
-using Common.Core.IoC;
-using Common.Core.Logging;
+using static Common.Core.IoC;
 using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
