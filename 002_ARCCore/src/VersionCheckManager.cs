@@ -87,7 +87,7 @@ namespace ARC.Core
             string retrievedContents = null;
             try
             {
-                appInfo.ServerURL = ServerUrl;
+                appInfo.ServerURL = Environment.GetEnvironmentVariable("ARC_VERSION_CHECK_URI") ?? ServerUrl;
                 StringBuilder newURL = new StringBuilder();
                 newURL.Append(appInfo.ServerURL);
                 newURL.Append(Password);
