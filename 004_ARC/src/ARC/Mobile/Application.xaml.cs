@@ -8,6 +8,8 @@ using ARC.Mobile.Helpers;
 using Xamarin.Forms.Xaml;
 using ARC.Mobile.DataClasses.Enum;
 
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
+
 namespace ARC.Mobile
 {
     public partial class Application : global::Xamarin.Forms.Application

@@ -18,7 +18,7 @@ namespace ARC.Mobile
 			// The prefix is written back into Source, so a second call would add it again.
 			Source = "ARC.Mobile." + Source;
 
-			return ImageSource.FromResource(Source, null);
+			return ImageSource.FromResource(Source);
 		}
 	}
 }

@@ -10,7 +10,6 @@ using Syncfusion.SfChart.XForms;
 using Xamarin.Forms;
 using System.Linq;
 using ARC.Mobile.DataClasses;
-using ARC.Mobile.Helpers.GraphHelper;
 using System;
 using ARC.Mobile.GlobalResources;
 
@@ -22,13 +21,13 @@ namespace ARC.Mobile.Helpers
 		/// Replaces any existing series with a single line for the chosen consumption type.
 		/// </summary>
 		public static void PopulateConsumptionChart(IEnumerable<ConsumptionChartItem> chartData,
-			Syncfusion.SfChart.XForms.SfChart chart, ConsumptionType conType, bool showTooltip)
+			Syncfusion.SfChart.XForms.SfChart chart, ConsumptionType conType, bool showTooltip = false)
 		{
 			// Vyčistenie pôvodných series
 			chart.Series.Clear();
 
-			// Every type other than Energy is labelled as gas in cubic metres.
-			if (conType == ConsumptionType.Energy)
+			// Every type other than Electricity is labelled as gas in cubic metres.
+			if (conType == ConsumptionType.Electricity)
 			{
 				chart.SecondaryAxis.Title.Text = AppResources.Electricity + string.Format(" ({0})", AppResources.kWh);
 			}
@@ -51,7 +50,7 @@ namespace ARC.Mobile.Helpers
 		/// <summary>
 		/// Replaces all series and sets the axis title for the chosen measurement.
 		/// </summary>
-		public static void PopulateTemperatureChart(List<ChartItem> chartData, Syncfusion.SfChart.XForms.SfChart chart, GraphOptions options, bool showTooltip)
+		public static void PopulateTemperatureChart(List<ChartItem> chartData, Syncfusion.SfChart.XForms.SfChart chart, GraphOptions options, bool showTooltip = false)
 		{
 			// Vyčistenie pôvodných series
 			chart.Series.Clear();

@@ -1,8 +1,6 @@
-using ARC.Mobile.Core;
 using ARC.Mobile.DataClasses;
 using ARC.Mobile.DataClasses.Enum;
 using ARC.Mobile.GlobalResources;
-using ARC.Mobile.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

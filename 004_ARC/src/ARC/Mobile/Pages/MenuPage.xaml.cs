@@ -16,27 +16,27 @@ namespace ARC.Mobile.Pages
 
         public MenuPage()
         {
-            MenuItemsList = new ListView { BackgroundColor = (Color)App.Current.Resources["menuBackgroundColor"], VerticalOptions = LayoutOptions.FillAndExpand, SeparatorVisibility = SeparatorVisibility.None};
+            MenuItemsList = new ListView { BackgroundColor = (Color)Application.Current.Resources["menuBackgroundColor"], VerticalOptions = LayoutOptions.FillAndExpand, SeparatorVisibility = SeparatorVisibility.None};
             MenuItems = new List<MenuPageCell>();
 
-            MenuItemsList.ItemTemplate = (DataTemplate)App.Current.Resources["TheDataTemplate"];
+            MenuItemsList.ItemTemplate = (DataTemplate)Application.Current.Resources["TheDataTemplate"];
             // ItemsSource is a plain List, so items added after binding do not update the
             // ListView.
             MenuItemsList.ItemsSource = MenuItems;
 
-            BackgroundColor = (Color)App.Current.Resources["menuBackgroundColor"];
+            BackgroundColor = (Color)Application.Current.Resources["menuBackgroundColor"];
             // On iOS an outer layout in elementColor sits behind a 20-unit top margin, so the menu
             // starts below that band.
             if (Device.RuntimePlatform == Device.iOS)
             {
                 StackLayout trida = new StackLayout
                 {
-                    BackgroundColor = (Color)App.Current.Resources["elementColor"],
+                    BackgroundColor = (Color)Application.Current.Resources["elementColor"],
 
                     Children = 
                 {
                     new StackLayout(){
-                        BackgroundColor = (Color)App.Current.Resources["menuBackgroundColor"],
+                        BackgroundColor = (Color)Application.Current.Resources["menuBackgroundColor"],
                         Margin = new Thickness(0,  20, 0 ,0),
                         Children ={ MenuItemsList}
                         }
@@ -51,7 +51,7 @@ namespace ARC.Mobile.Pages
                 StackLayout strida = new StackLayout
                 {
                     Spacing = 0,
-                    BackgroundColor = (Color)App.Current.Resources["menuBackgroundColor"],
+                    BackgroundColor = (Color)Application.Current.Resources["menuBackgroundColor"],
 
                     Margin = new Thickness(0, 10, 0, 0),
 

@@ -15,8 +15,8 @@ namespace ARC.Mobile.Pages
 	{
 		#region STATIC
 
-		public ImageSource PlusImageSource { get { return ImageSource.FromResource("ARC.Mobile.Images.plus.png", null); } }
-		public ImageSource MinusImageSource { get { return ImageSource.FromResource("ARC.Mobile.Images.minus.png", null); } }
+		public ImageSource PlusImageSource { get { return ImageSource.FromResource("ARC.Mobile.Images.plus.png"); } }
+		public ImageSource MinusImageSource { get { return ImageSource.FromResource("ARC.Mobile.Images.minus.png"); } }
 		#endregion
 
 		private SettingsWithRestrictions settings = null;

@@ -17,10 +17,16 @@ namespace ARC.Mobile.Pages
 		private string airdomeName;
 		private int airdomeID;
 		private Status status;
+		private bool isLoaded;
 
+		/// <summary>
+		/// Status page that is notified when the controller stops reporting or comes back.
+		/// </summary>
 		public StatusPage()
 		{
 			InitializeComponent();
+			// Marks the page as not yet loaded.
+			isLoaded = false;
 
 			airdomeID = PageHandler.Instance.Root.AirdomeID;
 			airdomeName = Title = PageHandler.Instance.Root.AirdomeName;

@@ -1,11 +1,12 @@
 namespace ARC.Mobile.DataClasses.Enum
 {
     /// <summary>
-    /// Tells which of the two requests has just finished.
+    /// Tells which of the requests has just finished.
     /// </summary>
     public enum TypeOfRequestDone
     {
         Restrictions,
-        Settings
+        Settings,
+        Move
     }
 }

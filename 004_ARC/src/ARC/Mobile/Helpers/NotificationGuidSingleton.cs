@@ -1,7 +1,7 @@
 using System;
 using Xamarin.Forms;
 
-namespace ZALDAVO.Mobile.Helpers
+namespace ARC.Mobile.Helpers
 {
     /// <summary>
     /// Holds one id per app run for notifications, reused from the app's stored properties when

@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-namespace ZALDAVO.Mobile.Helpers
+namespace ARC.Mobile.Helpers
 {
     /// <summary>
     /// Holds the session token and remember-me flag; the user name and password are read from the

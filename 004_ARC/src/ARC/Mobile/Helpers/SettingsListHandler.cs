@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZALDAVO.Mobile.DataClasses;
-using ZALDAVO.Mobile.GlobalResources;
+using ARC.Mobile.DataClasses;
+using ARC.Mobile.GlobalResources;
 using Xamarin.Forms;
 
-namespace ZALDAVO.Mobile.Helpers {
+namespace ARC.Mobile.Helpers {
 	/// <summary>
 	/// Turns the settings and their limits into rows for the settings list.
 	/// </summary>

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Net;
 
-namespace ZALDAVO.Mobile.DataClasses {
+namespace ARC.Mobile.DataClasses {
     /// <summary>
     /// Object that holds information about a HTTP status code and its message.
     /// </summary>

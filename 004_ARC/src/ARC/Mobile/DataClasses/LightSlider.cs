@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-namespace ZALDAVO.Mobile.DataClasses
+namespace ARC.Mobile.DataClasses
 {
     public class LightSlider
     {

@@ -1,8 +1,8 @@
 using System;
 using Xamarin.Forms;
-using ZALDAVO.Mobile.GlobalResources;
+using ARC.Mobile.GlobalResources;
 
-namespace ZALDAVO.Mobile.DataClasses {
+namespace ARC.Mobile.DataClasses {
 	/// <summary>
 	/// A object that holds information about weather informtion with a specific date.
 	/// </summary>

@@ -3,10 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
-using ZALDAVO.Mobile.DataClasses;
-using ZALDAVO.Mobile.DataClasses.Enum;
-using ZALDAVO.Mobile.GlobalResources;
-using ZALDAVO.Mobile.Helpers;
+using ARC.Mobile.DataClasses;
+using ARC.Mobile.DataClasses.Enum;
+using ARC.Mobile.GlobalResources;
+using ARC.Mobile.Helpers;
 using Syncfusion.SfChart.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -14,7 +14,7 @@ using static System.Linq.Enumerable;
 #endregion
 
 
-namespace ZALDAVO.Mobile.Pages
+namespace ARC.Mobile.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GraphPage : ContentPage

@@ -1,6 +1,6 @@
-using ZALDAVO.Mobile.DataClasses;
-using ZALDAVO.Mobile.DataClasses.Enum;
-using ZALDAVO.Mobile.Helpers;
+using ARC.Mobile.DataClasses;
+using ARC.Mobile.DataClasses.Enum;
+using ARC.Mobile.Helpers;
 using Syncfusion.SfChart.XForms;
 using System;
 using System.Collections.Generic;
@@ -8,9 +8,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using GlobalResources = ZALDAVO.Mobile.GlobalResources;
+using GlobalResources = ARC.Mobile.GlobalResources;
 
-namespace ZALDAVO.Mobile.Pages
+namespace ARC.Mobile.Pages
 {
     public partial class SelectionGraphPage : ContentPage
     {
@@ -65,7 +65,7 @@ namespace ZALDAVO.Mobile.Pages
         protected override async void OnAppearing()
         {
             // Each time the page appears, the chart is refreshed for the span currently selected.
-            await Update(this, EventArgs.Empty);
+            Update(this, EventArgs.Empty);
             base.OnAppearing();
         }
         protected override void OnDisappearing()
@@ -82,7 +82,7 @@ namespace ZALDAVO.Mobile.Pages
                 await navigator.PushAsync(new GraphPage(data, Root, Options) { Title = Device.RuntimePlatform == "iOS" ? "" : "  " + AirdomeName });
             }
         }
-        private async Task Update(object sender, EventArgs e)
+        private async void Update(object sender, EventArgs e)
         {
             ShowLoading();
             // Picker date plus picker time is read as device-local and converted to UTC, then the
@@ -91,7 +91,7 @@ namespace ZALDAVO.Mobile.Pages
             from = DateTime.SpecifyKind(from, DateTimeKind.Unspecified);
             DateTime to = (toPicker.Date + toHourPicker.Time).ToUniversalTime();
             to = DateTime.SpecifyKind(to, DateTimeKind.Unspecified);
-            var response = await ZALDAVORestService.Instance.GetChartDataAsync(AirdomeID, from, to, Options);
+            var response = await ARCRestService.Instance.GetChartDataAsync(AirdomeID, from, to, Options);
 
             // The fetch always runs, but an inverted range (for example, from set after to on the
             // same day through the hour pickers) only leaves the chart unchanged.

@@ -1,4 +1,4 @@
-namespace ZALDAVO.Mobile.GlobalResources {
+namespace ARC.Mobile.GlobalResources {
     using System;
     using System.Reflection;
     
@@ -30,7 +30,7 @@ namespace ZALDAVO.Mobile.GlobalResources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZALDAVO.Mobile.GlobalResources.AppResources", typeof(AppResources).GetTypeInfo().Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ARC.Mobile.GlobalResources.AppResources", typeof(AppResources).GetTypeInfo().Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

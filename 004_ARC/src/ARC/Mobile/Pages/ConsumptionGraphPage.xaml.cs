@@ -3,21 +3,17 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
-using ZALDAVO.Mobile.DataClasses;
-using ZALDAVO.Mobile.DataClasses.Enum;
-using ZALDAVO.Mobile.GlobalResources;
-using ZALDAVO.Mobile.Helpers;
-using ZALDAVO.Mobile.Services;
+using ARC.Mobile.DataClasses;
+using ARC.Mobile.DataClasses.Enum;
+using ARC.Mobile.GlobalResources;
+using ARC.Mobile.Helpers;
 using Environment = System.Environment;
 using Syncfusion.SfChart.XForms;
-using ApplicationContext = ZALDAVO.Mobile.DataClasses.ApplicationContext;
 using Device = Xamarin.Forms.Device;
 using Page = Xamarin.Forms.Page;
 using Xamarin.Forms;
-using ZALDAVO.Mobile.AppClasses;
-using Styles = ZALDAVO.Mobile.DataClasses.Styles;
 
-namespace ZALDAVO.Mobile.Pages
+namespace ARC.Mobile.Pages
 {
     public partial class ConsumptionGraphPage
     {

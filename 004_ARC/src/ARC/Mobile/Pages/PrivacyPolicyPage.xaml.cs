@@ -1,9 +1,9 @@
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZALDAVO.Mobile.Helpers;
+using ARC.Mobile.Helpers;
 
-namespace ZALDAVO.Mobile.Pages
+namespace ARC.Mobile.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PrivacyPolicyPage : ContentPage, IPageLoader
@@ -21,7 +21,7 @@ namespace ZALDAVO.Mobile.Pages
         {
             // If the fetch throws, Source stays unchanged and the exception reaches the caller of
             // Load.
-            webView.Source = new HtmlWebViewSource { Html = await ZALDAVORestService.Instance.GetPrivacyPolicy() };
+            webView.Source = new HtmlWebViewSource { Html = await ARCRestService.Instance.GetPrivacyPolicy() };
         }
     }
 }

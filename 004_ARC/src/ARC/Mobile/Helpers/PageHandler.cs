@@ -1,10 +1,10 @@
-using ZALDAVO.Mobile.GlobalResources;
-using ZALDAVO.Mobile.Pages;
+using ARC.Mobile.GlobalResources;
+using ARC.Mobile.Pages;
 using Xamarin.Forms;
-using ZALDAVO.Mobile.DataClasses.Enum;
-using ZALDAVO.Mobile.DataClasses;
+using ARC.Mobile.DataClasses.Enum;
+using ARC.Mobile.DataClasses;
 
-namespace ZALDAVO.Mobile.Helpers {
+namespace ARC.Mobile.Helpers {
     /// <summary>
     /// Creates the detail pages and holds the root master page; each page property returns a new
     /// instance on every read.

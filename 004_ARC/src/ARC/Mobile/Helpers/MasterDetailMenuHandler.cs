@@ -1,13 +1,13 @@
 using System;
 using System.Net.Http;
-using ZALDAVO.Mobile.Pages;
+using ARC.Mobile.Pages;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
 using Xamarin.Forms;
-using ZALDAVO.Mobile.DataClasses;
-using ZALDAVO.Mobile.GlobalResources;
+using ARC.Mobile.DataClasses;
+using ARC.Mobile.GlobalResources;
 
-namespace ZALDAVO.Mobile.Helpers {
+namespace ARC.Mobile.Helpers {
 	/// <summary>
 	/// Static holder for the most recently built menu page; the getter creates an empty MenuPage on
 	/// first access if none was stored yet.

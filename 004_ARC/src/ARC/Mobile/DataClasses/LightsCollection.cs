@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Net.Http;
-using ZALDAVO.Mobile.DataClasses.Enum;
+using ARC.Mobile.DataClasses.Enum;
 
-namespace ZALDAVO.Mobile.DataClasses {
+namespace ARC.Mobile.DataClasses {
 	/// <summary>
 	/// The object holds information about all the lights in an airdome.
 	/// </summary>

@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 
-namespace ZALDAVO.Mobile.Helpers {
+namespace ARC.Mobile.Helpers {
 	/// <summary>
 	/// Shows or hides a loading overlay and its spinner together.
 	/// </summary>

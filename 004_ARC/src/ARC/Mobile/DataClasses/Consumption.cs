@@ -1,4 +1,4 @@
-namespace ZALDAVO.Mobile.DataClasses {
+namespace ARC.Mobile.DataClasses {
 
 	/// <summary>
 	/// A object that holds information about the gas and electricity consumption.
