@@ -5,12 +5,10 @@ using Android.Content;
 using Android.Util;
 using Android.Widget;
 using ARC.Core;
-using ARC.Core.Migration;
 using Autofac;
 using Common.Core;
 using Common.Core.AppCenter;
-using Common.Core.IoC;
-using HILibWrapper;
+using static Common.Core.IoC;
 
 namespace com.siemens.hearing.arc.androidapp
 {

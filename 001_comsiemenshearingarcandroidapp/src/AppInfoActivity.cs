@@ -29,7 +29,7 @@ namespace com.siemens.hearing.arc.androidapp
 
             _toolbarMainView = FindViewById<View>(Resource.Id.customToolbarMain);
 
-            InitializeToolbar(_toolbarMainView, Resource.String.SetupPairingInstructionsAppInfoToolbarText);
+            InitializeToolbar(_toolbarMainView, Resource.String.SetupPairingInstructionsAppInfoToolbarText, false);
 
             var linearLayout = FindViewById<LinearLayout>(Resource.Id.linearLayout);
 

@@ -11,9 +11,9 @@ using Android.Widget;
 using Autofac;
 using Common.Core;
 using Common.Core.AppCenter;
-using Common.Core.IoC;
+using static Common.Core.IoC;
 using com.siemens.hearing.arc;
-using ARC.Core.Interfaces;
+using ARC.Core;
 using com.siemens.hearing.arc.androidapp.Managers;
 
 

@@ -2,13 +2,10 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using Android.Content.PM;
-using Android.Support.V4.Content;
 using Android.Net;
-using Android.Support.V4.App;
 using Android.App;
 using Android.Views;
 using ARC.Core;
-using ARC.Core.Helpers;
 
 namespace com.siemens.hearing.arc.androidapp
 {

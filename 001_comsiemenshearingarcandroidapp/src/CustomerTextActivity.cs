@@ -88,7 +88,7 @@ namespace com.siemens.hearing.arc.androidapp
             _toolbarMainView = FindViewById<View>(Resource.Id.ToolbarMain);
             // The toolbar title is re-read from the intent rather than passed in. It therefore
             // equals the id that selected this page in OnCreate.
-            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE",0));
+            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE",0), true);
             LinearLayout gridContainer = FindViewById<LinearLayout>(Resource.Id.gridContainer);
             List<Tuple<string, EnumTextStyle>> faqTextList = GetFAQText();
             AddTextViewsToLinearLayout(faqTextList, gridContainer);
@@ -102,7 +102,7 @@ namespace com.siemens.hearing.arc.androidapp
         {
             SetContentView(Resource.Layout.KeepCalmCustomerText);
             _toolbarMainView = FindViewById<View>(Resource.Id.ToolbarMain);
-            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE", 0));
+            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE", 0), true);
            
             Button keepCalmOKButton = FindViewById<Button>(Resource.Id.keepCalmOKButton);
             // Gone rather than Invisible, so the unused button takes up no space in the layout.
@@ -118,7 +118,7 @@ namespace com.siemens.hearing.arc.androidapp
         {
             SetContentView(Resource.Layout.GenericText);
             _toolbarMainView = FindViewById<View>(Resource.Id.ToolbarMain);
-            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE",0));
+            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE",0), true);
             LinearLayout gridContainer = FindViewById<LinearLayout>(Resource.Id.gridContainer);
             List<Tuple<int, EnumTextStyle>> PrivacyPolicyTextList = GetPrivacyPolicyText();
             AddTextViewsToLinearLayout(PrivacyPolicyTextList, gridContainer);
@@ -132,7 +132,7 @@ namespace com.siemens.hearing.arc.androidapp
         {
             SetContentView(Resource.Layout.GenericText);
             _toolbarMainView = FindViewById<View>(Resource.Id.ToolbarMain);
-            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE",0));
+            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE",0), true);
             LinearLayout gridContainer = FindViewById<LinearLayout>(Resource.Id.gridContainer);
             // "true" selects the first block, headed by CorporateGooglePlay_Title. The order of
             // calls decides the order on screen, since each AddView appends to the end of
@@ -182,7 +182,7 @@ namespace com.siemens.hearing.arc.androidapp
         {
             SetContentView(Resource.Layout.GenericText);
             _toolbarMainView = FindViewById<View>(Resource.Id.ToolbarMain);
-            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE", 0));
+            InitializeToolbar(_toolbarMainView, Intent.GetIntExtra("TITLE", 0), true);
             
             LinearLayout gridContainer = FindViewById<LinearLayout>(Resource.Id.gridContainer);
 

@@ -4,7 +4,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using ARC.Core;
-using Common.Core.IoC;
 using Autofac;
 using System;
 using Common.Core.AppCenter;
@@ -73,12 +72,12 @@ namespace com.siemens.hearing.arc.androidapp
                         var intent = new Intent(this, typeof(CustomerTextActivity));
                         // The string resource id, not its text, is passed; the receiving activity
                         // resolves it.
-                        intent.PutExtra("TITLE", Resource.String.title_app_info);
+                        intent.PutExtra("TITLE", Resource.String.applicationInfo_HeaderText);
                         StartActivity(intent);
                         break;
                     case faq:
                         var faqIntent = new Intent(this, typeof(CustomerTextActivity));
-                        faqIntent.PutExtra("TITLE", Resource.String.title_fags);
+                        faqIntent.PutExtra("TITLE", Resource.String.FAQ_HeaderText);
                         StartActivity(faqIntent);
                         break;
                     case contactUs:

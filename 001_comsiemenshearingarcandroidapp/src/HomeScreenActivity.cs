@@ -13,10 +13,8 @@ using System.Collections;
 using Android.Graphics;
 
 using Autofac;
-using Common.Core.Resources;
 using Common.Core.AppCenter;
-using Common.Core.IoC;
-using Common.Core.AppManager;
+using static Common.Core.IoC;
 using com.siemens.hearing.arc.androidapp.Managers;
 using Android.Content.PM;
 #endregion
@@ -1008,7 +1006,7 @@ namespace com.siemens.hearing.arc.androidapp
         private void SendVolumeValue(int value)
         {
             playedVolumeValue = value;
-            IList<VolumeLevelType> list = CommandEnumList.GetVolumeLevelCommandEnumList();
+            IList<CommandVolume> list = CommandEnumList.GetVolumeLevelCommandEnumList();
             // Each slider position is an index into the list of volume-level commands, and the
             // list entry becomes the single command byte. The slider range must therefore stay
             // within the list length, or the index will throw.

@@ -68,21 +68,21 @@ namespace com.siemens.hearing.arc.androidapp
                     var intent = new Intent(this, typeof(CustomerTextActivity));
                     // The extra holds the title's string resource id, an int, and not the text
                     // itself.
-                    intent.PutExtra("TITLE", Resource.String.LegalScreenListTitle1);
+                    intent.PutExtra("TITLE", Resource.String.corporateInformation_HeaderText);
                     StartActivity(intent);
                 }
 
                 if (e.Position == 2)
                 {
                     var intent = new Intent(this, typeof(CustomerTextActivity));
-                    intent.PutExtra("TITLE", Resource.String.LegalScreenListTitle2);
+                    intent.PutExtra("TITLE", Resource.String.privacyPolicy_HeaderText);
                     StartActivity(intent);
                 }
 
                 if (e.Position == 3)
                 {
                     var intent = new Intent(this, typeof(CustomerTextActivity));
-                    intent.PutExtra("TITLE", Resource.String.LegalScreenListTitle3);
+                    intent.PutExtra("TITLE", Resource.String.termOfUse_HeaderText);
                     StartActivity(intent);
                 }
             };

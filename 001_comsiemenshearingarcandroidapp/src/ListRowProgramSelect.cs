@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Views;
 using Android.Widget;
+using ARC.Core;
 using Common.Core;
 using Common.Core.App;
 using Common.Core.AppCenter;

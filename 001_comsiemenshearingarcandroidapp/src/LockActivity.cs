@@ -2,6 +2,7 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using ARC.Core;
 using ARC.Core.BusinessLayer.EndOfLife;
 using Android.Content.PM;
 using Android.Views;
@@ -72,7 +73,7 @@ namespace com.siemens.hearing.arc.androidapp
             }
             else
             {
-                this.InitializeToolbarForLockScreen(_toolbarMainView, ConfigurationManager.Instance.MessageTitle);
+                this.InitializeToolbarForLockScreen(_toolbarMainView, ConfigurationManager.Instance.MessageTitle, false);
 
                 var param = new RelativeLayout.LayoutParams(_lockScreenLinearLayout.LayoutParameters);
                 param.SetMargins(0, 150, 0, 0);

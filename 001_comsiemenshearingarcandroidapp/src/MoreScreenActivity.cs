@@ -65,8 +65,7 @@ namespace com.siemens.hearing.arc.androidapp
 		{
 			listView = FindViewById<ListView> (Resource.Id.MoreScreenListView);
 			// Items are dispatched on the row id that the sectioned adapter reports, so the ids
-			// must match the ListViewSections.MoreScreen constants used when the sections are
-			// added.
+			// must match the ListViewSections.MoreScreen constants, which carry the row ids.
 			listView.ItemClick += (sender, e) => 
 			{
 				var id = e.Id;

@@ -10,7 +10,7 @@ using ARC.Core;
 using Android.Support.V4.View;
 using Android.App;
 using Autofac;
-using Common.Core.IoC;
+using static Common.Core.IoC;
 
 namespace com.siemens.hearing.arc.androidapp
 {
@@ -414,7 +414,7 @@ namespace com.siemens.hearing.arc.androidapp
             // is lifted and the screen closes at once.
             if (alert!=null)
             {
-                Button btn = alert.FindViewById<Button>(Resource.Id.volumeControl);
+                Button btn = alert.FindViewById<Button>(Resource.Id.btnSetVolume);
                 btn.Click += (sender, e) => {
                     Finish();
 

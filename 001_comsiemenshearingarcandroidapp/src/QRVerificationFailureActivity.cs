@@ -4,7 +4,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Support.V7.App;
 using Android.Text;
-using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using ARC.Core;

@@ -6,7 +6,6 @@ namespace com.siemens.hearing.arc.androidapp {
 	/// <summary>
 	///  Nested classes for resource constants & UI elements
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public partial class Style {

@@ -2,7 +2,7 @@ namespace com.siemens.hearing.arc.androidapp
 {
 	public partial class Resource {
 		
-		public class Dimension {
+		public partial class Dimension {
 			
 			public const int BatteryBeepTextPadding = 2131230994;
 			

@@ -6,19 +6,13 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Widget;
-using ARC.Core.Setup;
 using Android.Views;
 using ARC.Core;
-using ARC.Core.BusinessLayer.Models.V2;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading.Tasks;
-using ARC.Core.BusinessLayer.Models.V2.Command;
 using Android.Graphics;
 using Android.Content.Res;
-using Android.Animation;
-using Android.Support.V4.Graphics.Drawable;
-using Android.Support.V4.Content;
 
 namespace com.siemens.hearing.arc.androidapp
 {

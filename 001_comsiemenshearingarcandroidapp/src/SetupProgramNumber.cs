@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using Android.Content.PM;
 using Android.Views;
+using ARC.Core;
 using Common.Core;
 
 namespace com.siemens.hearing.arc.androidapp

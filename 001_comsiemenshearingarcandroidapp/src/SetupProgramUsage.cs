@@ -7,6 +7,7 @@ using Android.Runtime;
 using Android.Widget;
 using Android.OS;
 using Android.Views;
+using ARC.Core;
 
 namespace com.siemens.hearing.arc.androidapp
 {

@@ -1,10 +1,11 @@
 using Android.App;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ARC.Core;
 using Common.Core.AppCenter;
-using Common.Core.IoC;
+using static Common.Core.IoC;
 using ARCApp = ARC.Core.ARCApp;
 using ConfigurationManager = ARC.Core.ConfigurationManager;
 using System;

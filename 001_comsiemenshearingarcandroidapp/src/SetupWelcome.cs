@@ -1,9 +1,10 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Common.Core.IoC;
+using static Common.Core.IoC;
 using ARC.Core;
 using ARCApp = ARC.Core.ARCApp;
 using com.siemens.hearing.arc.androidapp.Managers;
@@ -44,7 +45,7 @@ namespace com.siemens.hearing.arc.androidapp
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.ActivitySetupWelcome);
             _toolbarMainView = FindViewById<View>(Resource.Id.toolbarMain);
-            InitializeToolbar(_toolbarMainView, Resource.String.Setup_Circuit_Headline);
+            InitializeToolbar(_toolbarMainView, Resource.String.Setup_Circuit_Headline, false);
             ResolveContainerObjects();
 
 
@@ -262,10 +263,11 @@ namespace com.siemens.hearing.arc.androidapp
             OmnitureTracking.TrackPage("Setup");
             _permissionManager = PermissionManger.GetInstance();
             // API 23 and above use runtime permissions. When write access is already granted, any
-            // open permission dialog is dismissed.
-            if (((int)Android.OS.Build.VERSION.SdkInt >= 23) && (CheckSelfPermission(_permissionWriteFile[0]) == (int)Permission.Granted))
+            // open permission dialog is dismissed and the channel lookup runs at once.
+            if (((int)Android.OS.Build.VERSION.SdkInt >= 23) && (CheckSelfPermission(_permissionWriteFile[0]) == Permission.Granted))
             {
                 _permissionManager.DismissDialog();        
+                CheckIfPairingChannelExists();
             }
             else
             {

@@ -198,14 +198,44 @@ namespace ARC.Core
         Amore,
         Evvidor_Tek,
         Midanex,
+        Evvidor_CROS,
+        Evvidor_BICROS,
+        SyleVo,
+        DRADEDOR,
+        DorveniaBrand,
         /// <summary>
-        /// Count equals the number of brands listed above it (18), so new brands go before Count.
+        /// Count equals the number of brands listed above it (23), so new brands go before Count.
         /// Neutral is fixed at 32 and stays apart from the sequential values.
         /// </summary>
         Count,
         Invalid,
         Unknown,
         Neutral = 32,
+        /// <summary>
+        /// Other spellings of the brands above. The three sub-brands of the setup screen are
+        /// Evvidor, Evvidor_CROS and Evvidor_BICROS, named in screen order by each group.
+        /// </summary>
+        SIEMENS = Siemens,
+        TALTALIN = Siemens,
+        Signia = Siemens,
+        QUADEDOR = Evvidor,
+        narda = Evvidor,
+        Brivivia = Evvidor,
+        SIE = Evvidor,
+        nucleus = Evvidor_CROS,
+        Telriria = Evvidor_CROS,
+        WSA = Evvidor_CROS,
+        PILOT = Evvidor_CROS,
+        FutureSoundLT = Evvidor_BICROS,
+        HearingRehab = Evvidor_BICROS,
+        UNI = Evvidor_BICROS,
+        BE21 = Evvidor_BICROS,
+        IXLEVIK = MiracleEar,
+        Medel = MedEl,
+        MIDANEX = Midanex,
+        Privilege = Midanex,
+        Dradedor = DRADEDOR,
+        ManuallyEntered = Unknown,
     }
 
     /// <summary>
@@ -289,6 +319,32 @@ namespace ARC.Core
         MakingMusic,                   // Making Music
         MusicPlusHD,                   // Music Plus HD
         EarProtection = 9,             // FIT 5 Ear Protection Program
+        /// <summary>
+        /// Scene names of the program labels; the Evvidor labels have no InductionLoop, so
+        /// PHONE_MODE and WALKING_IN_CITY are missing here.
+        /// </summary>
+        BASIC = Universal,
+        COCKTAIL_PARTY = NoisyEnvironment,
+        CROWD_NOISE = PhoneAcoustically,
+        DINING = Telecoil,
+        DRIVING_CAR = BluetoothPhone,
+        FLYING_AIRPLANE = Music,
+        HEARING_IN_WATER = TV,
+        LISTENING_TO_MUSIC = OutdoorSport,
+        LISTENING_TO_TV = EarProtection,
+        OUTDOOR = Tinnitus,
+        THEATRE = AudioInput,
+        REMOTE_MIC = AfternoonStroll,
+        SPEAKER_IN_THE_LOOP = StreamingAudio,
+        STREAMING_MUSIC = EasyTekFM,
+        TINNITUS = PhoneMT,
+        TV_STREAM_MODE = PhoneT,
+        WALKING_IN_TRAFFIC = Dereverberation,
+        WASHING_CLEANING = CrossPhone,
+        WIND_NOISE = HomeListening,
+        WORKING = LiveListening,
+        ZOOMING = MakingMusic,
+        CUSTOM = MusicPlusHD,
     }
 
     public enum EnumProgramNameLabelSiemens
@@ -317,22 +373,82 @@ namespace ARC.Core
         LiveListening,
         MakingMusic,
         MusicPlusHD,
+        /// <summary>
+        /// Scene names of the program labels, one per label value above.
+        /// </summary>
+        BASIC = Universal,
+        COCKTAIL_PARTY = NoisyEnvironment,
+        CROWD_NOISE = PhoneAcoustically,
+        DINING = Telecoil,
+        DRIVING_CAR = BluetoothPhone,
+        FLYING_AIRPLANE = Music,
+        HEARING_IN_WATER = TV,
+        LISTENING_TO_MUSIC = OutdoorSport,
+        LISTENING_TO_TV = Privacy,
+        OUTDOOR = Tinnitus,
+        PHONE_MODE = InductionLoop,
+        THEATRE = AudioInput,
+        REMOTE_MIC = AfternoonStroll,
+        SPEAKER_IN_THE_LOOP = StreamingAudio,
+        STREAMING_MUSIC = EasyTekFM,
+        TINNITUS = PhoneMT,
+        TV_STREAM_MODE = PhoneT,
+        WALKING_IN_CITY = InductionLoopT,
+        WALKING_IN_TRAFFIC = Dereverberation,
+        WASHING_CLEANING = CrossPhone,
+        WIND_NOISE = HomeListening,
+        WORKING = LiveListening,
+        ZOOMING = MakingMusic,
+        CUSTOM = MusicPlusHD,
     }
 
     public enum PerformanceLevelType
     {
         PerformanceLevel700 = 1,
         PerformanceLevel500,
+        PLXP,
+        PLPSL3,
         /// <summary>
         /// Zero is the default value, so an unset level reads as PerformanceLevelOthers.
         /// </summary>
-        PerformanceLevelOthers = 0 //for rest of them like HP,EP all
+        PerformanceLevelOthers = 0, //for rest of them like HP,EP all
+        /// <summary>
+        /// Other names of the levels: price point 700 and 500, and the rest.
+        /// </summary>
+        Level7 = PerformanceLevel700,
+        Level2 = PerformanceLevel700,
+        HighPerformance = PerformanceLevel700,
+        Confort = PerformanceLevel700,
+        Level5 = PerformanceLevel500,
+        Level1 = PerformanceLevel500,
+        LowPerformance = PerformanceLevel500,
+        Basic = PerformanceLevel500,
+        Other = PerformanceLevelOthers,
+        Level3 = PerformanceLevelOthers
     }
 
+    /// <summary>
+    /// Two kinds of setup: programs chosen by hand (NO_QR) or read from a QR code (ADVANCE_QR);
+    /// the other names are aliases of the two.
+    /// </summary>
     public enum SetupType
     {
         NO_QR,
-        ADVANCE_QR
+        ADVANCE_QR,
+        Manual = NO_QR,
+        Guided = NO_QR,
+        Pairing = NO_QR,
+        Advanced = NO_QR,
+        NoSetup = NO_QR,
+        WithManualSelection = NO_QR,
+        My_Setup = NO_QR,
+        Normal = ADVANCE_QR,
+        SmartRelay = ADVANCE_QR,
+        SetupMF = ADVANCE_QR,
+        Assisted = ADVANCE_QR,
+        WithoutManualSelection = ADVANCE_QR,
+        RecommendedSetup = ADVANCE_QR,
+        RetailType = ADVANCE_QR
     }
 
     public interface IPlayer
@@ -357,6 +473,10 @@ namespace ARC.Core
     {
         NotRated,
         Rated,
-        NeverRate
+        NeverRate,
+        NoActionTaken = NotRated,
+        NotNow = NotRated,
+        RateTheApp = Rated,
+        NoThanks = NeverRate
     }
 }

@@ -62,5 +62,11 @@ namespace ARC.Core
         /// Get or set the SyleVo Pairing Address for advanced flow
         /// </summary>
         public byte SyleVoPairingAdressMf { get; set; }
+
+        /// <summary>
+        /// Get the Connexx pairing address for advanced flow: the MF address of no other brand
+        /// </summary>
+        [Ignore]
+        public byte ConnexPairingAdressMf => TallarixPairingAdressMf;
     }
 }

@@ -111,5 +111,19 @@ namespace Common.Core
         public static readonly byte[] PulseEncoderF4_1_Codes = { 0, 1, 0, 0 };
 
         public static readonly int MaxVolumeLevel = 15;
+
+        /// <summary>
+        /// Screens that pass this as isHomeAsUpEnabled show the up button.
+        /// </summary>
+        public static readonly bool IsMiniProgram = true;
+
+        /// <summary>
+        /// Page names and broadcast levels for tracking.
+        /// </summary>
+        public static readonly string SoundSettingsPage = "Broadcast Level";
+        public static readonly string SpatialConfiguratorPage = "Spatial Configurator";
+        public static readonly string BroadCastLevel_Low = "Low";
+        public static readonly string BroadCastLevel_Medium = "Medium";
+        public static readonly string BroadCastLevel_High = "High";
     }
 }

@@ -1,6 +1,7 @@
 #region References
 
 using System;
+using ARC.Core;
 using ARC.Core.BusinessLayer.EndOfLife;
 using ARC.Core.BusinessLayer.EndOfLife.Model;
 using Autofac;

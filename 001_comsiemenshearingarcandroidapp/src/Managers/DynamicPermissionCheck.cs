@@ -1,5 +1,6 @@
 #region
 
+using Android;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;

@@ -5,8 +5,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Net;
 using Android.OS;
-using Android.Support.V4.App;
-using Android.Support.V4.Content;
 using ARC.Core;
 using ARC.Core.BusinessLayer.EndOfLife.Model;
 using Autofac;

@@ -1,5 +1,6 @@
 using Android.App;
 using Android.Content;
+using ARC.Core;
 using Autofac;
 using Common.Core.AppCenter;
 using System;

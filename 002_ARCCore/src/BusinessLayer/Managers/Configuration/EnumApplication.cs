@@ -11,7 +11,9 @@ namespace ARC.Core.BusinessLayer.Managers.Configuration
         KioskOptics,
         RCApps_RTA,
         EmaApps,
-        ADTApp
+        ADTApp,
+        Arc = RcApps_Arc,
+        Signia = RCApps_RTA
 
     }
 }
