@@ -22,5 +22,36 @@ namespace App001.Tests
             var all = new Dictionary<string, string>(settings ?? new Dictionary<string, string>()) { ["ARC_DATA_DIR"] = dataDir };
             return new Device("arc", all);
         }
+
+        /// <summary>
+        /// Runs the commands in order and returns the last screen.
+        /// </summary>
+        public static string Run(this Device device, params string[] lines)
+        {
+            string screen = null;
+            foreach (var line in lines)
+                screen = device.Run(line);
+            return screen;
+        }
+
+        /// <summary>
+        /// A device on a new data folder after the manual setup with the given number of programs
+        /// (1 = "no" to more than one program), showing the home screen.
+        /// </summary>
+        public static Device AtHome(int programs, out string dataDir, IDictionary<string, string> settings = null)
+        {
+            dataDir = NewDataDir();
+            var device = Start(dataDir, settings);
+            device.Run("tap btnAgreeAppInfo", "tap button_first_sub_brand", "tap buttonScanWithoutBarcode",
+                "tap buttonSetupStartSetup", "tap buttonSetupSoundTestYes");
+            if (programs > 1)
+                device.Run("tap btn_setup_program_usage_yes", "tap layout_program0" + programs);
+            else
+                device.Run("tap btn_setup_program_usage_no");
+            var screen = device.Run("tap btn_setup_finish");
+            if (!screen.StartsWith("[HomeScreenActivity]"))
+                throw new InvalidOperationException("setup did not reach the home screen:\n" + screen);
+            return device;
+        }
     }
 }
