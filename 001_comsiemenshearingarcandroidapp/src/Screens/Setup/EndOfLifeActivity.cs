@@ -51,11 +51,9 @@ namespace com.siemens.hearing.arc.androidapp.Screens.Setup
                 OpenUrl(ConfigurationManager.Instance.StoreURL);
             };
             _buttonMoreDetails.Click += (a, e) => OpenUrl(ConfigurationManager.Instance.EolAppDetailsURL);
-            _buttonRemindMeLater.Click += (a, e) =>
-            {
-                VersionCheckManager.Instance.SetLastShownDateTime();
-                Finish();
-            };
+            _buttonRemindMeLater.Click += (a, e) => Finish();
+            // The first showing is not recorded by ShowAlertPage; the interval counts from here.
+            VersionCheckManager.Instance.SetLastShownDateTime();
             InitializeUIFields();
         }
 
