@@ -161,5 +161,13 @@ namespace com.siemens.hearing.arc.androidapp
                 _appCenterTracker.TrackException(e);
             }
         }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Android.Content.Intent data)
+        {
+            if (_permissionManager != null)
+            {
+                _permissionManager.OnCameraActivityResult(requestCode, resultCode, data);
+            }
+        }
     }
 }
