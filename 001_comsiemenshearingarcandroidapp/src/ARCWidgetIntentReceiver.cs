@@ -207,7 +207,7 @@ namespace com.siemens.hearing.arc.androidapp
                 {
                     int programNameResourceId = ProgramNameFactory.GetProgramName(codingHpNames);
                     remoteViews.SetTextViewText(Resource.Id.myHearingProgram_imageTextLabel, context.Resources.GetString(programNameResourceId));
-                    if (programNameResourceId == Resource.String.ProgramPage_ProgramsNameSchemePrefix)
+                    if (programNameResourceId == Resource.String.program)
                     {
                         remoteViews.SetTextViewText(Resource.Id.myHearingProgram_imageTextLabel, context.Resources.GetString(programNameResourceId) + program.ProgramID);
                     }

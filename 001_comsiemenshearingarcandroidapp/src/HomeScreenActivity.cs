@@ -665,7 +665,7 @@ namespace com.siemens.hearing.arc.androidapp
                                 // The generic custom-name string gets the program number appended.
                                 // For example, program 4 reads as the custom label followed by
                                 // "4".
-                                if (resource == Resource.String.SYS_Program_Custom)
+                                if (resource == Resource.String.program)
                                 {
                                     _textViewProgramName.Append(selectedProgram.ProgramID + "");
                                 }

@@ -161,7 +161,7 @@ namespace com.siemens.hearing.arc.androidapp
 
                             programName.Text = _context.Resources.GetString(programHPName);
                             //handle other case
-                            if (programHPName == Resource.String.ProgramSelectTxt)
+                            if (programHPName == Resource.String.program)
                             {
                                 programName.Append("" + program.ProgramID);
                             }
