@@ -57,6 +57,9 @@ namespace com.siemens.hearing.arc.androidapp
             ToneGenerationParameters.Instance.BitLength = ConfigurationManager.Instance.BitLength;
             ToneGenerationParameters.Instance.FrequencyBandSpace = ConfigurationManager.Instance.FrequencyBandSpace;
             ToneGenerationParameters.Instance.IsXORIngCRCEnabled = ConfigurationManager.Instance.IsXORIngCRCEnabled;
+            ToneGenerationParameters.Instance.Gain = ConfigurationManager.Instance.Gain;
+            ToneGenerationParameters.Instance.ShaperType = ConfigurationManager.Instance.ModulationShaperType;
+            ToneGenerationParameters.Instance.Recalculate();
 
             _appCenterTracker.TrackEvents("Log: " + ConfigurationManager.Instance.IsFirstInstallationFinished);
             RegisterClickEvents();
