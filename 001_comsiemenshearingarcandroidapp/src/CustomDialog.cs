@@ -399,8 +399,6 @@ ListRowSoundBalance._soundBalanceDialog = null;
 			btnNotNow.SetText(Resource.String.alert_rateapp_NotNow);
 			btnNoThanks.Click += delegate
 			{
-				// "No thanks" still opens the store page before recording the choice.
-				RateApplicationManager.LaunchMarket((Activity)context);
 				ConfigurationManager.Instance.RateTheAppState = RateTheAppState.NoThanks;
 				_dialog.Cancel();
 				OmnitureTracking.TrackRateApp();
@@ -408,6 +406,7 @@ ListRowSoundBalance._soundBalanceDialog = null;
 
 			btnOk.Click += delegate
 			{
+				RateApplicationManager.LaunchMarket((Activity)context);
 				ConfigurationManager.Instance.RateTheAppState = RateTheAppState.RateTheApp;
 				// Only the Yes path sets this flag; both Yes and Not now continue the permission
 				// flow after closing.
