@@ -147,7 +147,7 @@ namespace Android.Host
 					quoted = !quoted;
 				else if (!quoted && char.IsWhiteSpace(c))
 				{
-					if (!space)
+					if (!space && sb.Length > 0)
 						sb.Append(' ');
 					space = true;
 				}
@@ -157,7 +157,9 @@ namespace Android.Host
 					space = false;
 				}
 			}
-			return sb.ToString().Trim(' ');
+			if (space && sb.Length > 0)
+				sb.Length--;
+			return sb.ToString();
 		}
 
 		internal string String(int id) => Text(Unescape(Value(id, "String")), "String");
