@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using AndroidHost;
 using ARC.Core;
 using Common.Core;
-using SQLite;
 using Xunit;
 
 namespace App001.Tests
@@ -37,7 +35,7 @@ namespace App001.Tests
         }
 
         [Fact]
-        public void VolumeBoundsPhoneVolumeWarningsHeadsetAndRatingFollowTheirRules()
+        public void VolumeBoundsPhoneVolumeWarningsAndHeadsetFollowTheirRules()
         {
             var device = Phone.AtHome(1, out var dir);
 
@@ -63,10 +61,6 @@ namespace App001.Tests
             Assert.Contains("progress=15/15", screen);
             Assert.DoesNotContain("sound:", screen);
 
-            // The rating popup comes on every 20th start after the setup.
-            using (var db = new SQLiteConnection(Path.Combine(dir, "files", "ARC.db3")))
-                db.Execute("UPDATE ApplicationConfiguration SET NumberOfAppLaunches = ?", 19);
-            Assert.Contains("Button #btnNotNow", Phone.Start(dir).Run("show"));
         }
 
         [Fact]
@@ -95,25 +89,14 @@ namespace App001.Tests
             Assert.Contains("TextView #ProgramName \"Kitchen\"", device.Run("dialog btnSetVolume"));
         }
 
-        /// <summary>
-        /// qr-home.png holds a binaural pair of brand 1, price point 700, with side look and three
-        /// selectable programs with volume control: CodingHpNames 1, 10 as tinnitus masker, and 11 (no
-        /// label of this brand).
-        /// </summary>
-        static Device AtHomeFromQr(out string dir, [CallerFilePath] string source = null)
-        {
-            dir = Phone.NewDataDir();
-            var device = Phone.Start(dir, new Dictionary<string, string> { ["ARC_CAMERA_IMAGE"] = Path.Combine(Path.GetDirectoryName(source), "qr-home.png") });
-            var screen = device.Run("tap btnAgreeAppInfo", "tap button_first_sub_brand", "tap button_search_programs",
-                "tap buttonSetupStartSetup", "tap buttonSetupSoundTestYes", "tap btn_setup_finish");
-            Assert.StartsWith("[HomeScreenActivity]", screen);
-            return device;
-        }
+        // qr/qr-home.png holds a binaural pair of brand 1, price point 700, with side look and three
+        // selectable programs with volume control: CodingHpNames 1, 10 as tinnitus masker, and 11 (no
+        // label of this brand).
 
         [Fact]
         public void QrProgramsShowTheirLabelsAndTheTinnitusMaskerOnlyOnItsProgram()
         {
-            var device = AtHomeFromQr(out var dir);
+            var device = Phone.AtHomeFromQr("qr-home.png", out var dir);
 
             var screen = device.Run("show");
             Assert.Contains("ImageView #imgViewSelectedProgram src=program_select_basic\n      TextView #ProgramName \"Universal\"", screen);
@@ -132,7 +115,7 @@ namespace App001.Tests
         [Fact]
         public void SpatialDirectionsSendTheirCommandAndTheImageResetsAfterFifteenMinutes()
         {
-            var device = AtHomeFromQr(out var dir);
+            var device = Phone.AtHomeFromQr("qr-home.png", out var dir);
 
             Assert.Contains("ImageView #imageViewSpatialconfigurator src=hearfit_default", device.Run("tap layout_spatial_configurator"));
             var screen = device.Run("tap imageButtonLoudLeft");

@@ -53,5 +53,20 @@ namespace App001.Tests
                 throw new InvalidOperationException("setup did not reach the home screen:\n" + screen);
             return device;
         }
+
+        /// <summary>
+        /// A device on a new data folder after the QR setup with the picture qr/<paramref name="picture"/>
+        /// (first sub-brand, pairing confirmed), showing the home screen.
+        /// </summary>
+        public static Device AtHomeFromQr(string picture, out string dataDir)
+        {
+            dataDir = NewDataDir();
+            var device = Start(dataDir, new Dictionary<string, string> { ["ARC_CAMERA_IMAGE"] = Path.Combine(AppContext.BaseDirectory, "qr", picture) });
+            var screen = device.Run("tap btnAgreeAppInfo", "tap button_first_sub_brand", "tap button_search_programs",
+                "tap buttonSetupStartSetup", "tap buttonSetupSoundTestYes", "tap btn_setup_finish");
+            if (!screen.StartsWith("[HomeScreenActivity]"))
+                throw new InvalidOperationException("QR setup did not reach the home screen:\n" + screen);
+            return device;
+        }
     }
 }

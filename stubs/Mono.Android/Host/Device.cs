@@ -254,8 +254,11 @@ namespace Android.Host
 				change.PreviousValue._workers.TryRemove(Thread.CurrentThread, out _);
 		}
 
-		/// <summary>True when no UI work is due, no work of the app runs on another thread and no sound plays.</summary>
-		internal bool Idle => Ui.Idle && !_workers.Keys.Any(t => t.IsAlive) && Volatile.Read(ref PendingAudio) == 0;
+		/// <summary>
+		/// True when no UI work is due, no work of the app runs on another thread or waits in the
+		/// thread pool (such as a continuation between two tasks) and no sound plays.
+		/// </summary>
+		internal bool Idle => Ui.Idle && !_workers.Keys.Any(t => t.IsAlive) && ThreadPool.PendingWorkItemCount == 0 && Volatile.Read(ref PendingAudio) == 0;
 
 		/// <summary>Waits until the app is idle (three checks in a row) or the timeout passes.</summary>
 		internal bool Settle(int timeoutMs)
