@@ -14,7 +14,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-	public class Activity : Context
+	public partial class Activity : Context
 	{
 		internal const int Created = 1, Resumed = 2, Paused = 3, Stopped = 4, Destroyed = 5;
 		internal int State;
@@ -250,7 +250,7 @@ namespace Android.App
 	{
 		readonly Intent _intent;
 
-		PendingIntent(Intent intent)
+		internal PendingIntent(Intent intent)
 		{
 			_intent = intent;
 		}
@@ -334,7 +334,13 @@ namespace Android.App
 				Device.Current.Dialogs.Remove(this);
 		}
 
-		public void Cancel() => Dismiss();
+		public event EventHandler CancelEvent;
+
+		public void Cancel()
+		{
+			Dismiss();
+			CancelEvent?.Invoke(this, EventArgs.Empty);
+		}
 	}
 
 	public class AlertDialog : Dialog

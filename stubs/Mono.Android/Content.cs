@@ -52,6 +52,7 @@ namespace Android.Content
 				case AudioService: return new Android.Media.AudioManager();
 				case ConnectivityService: return new ConnectivityManager();
 				case InputMethodService: return new InputMethodManager();
+				case NotificationService: return new Android.App.NotificationManager();
 				default: return null;
 			}
 		}

@@ -14,7 +14,7 @@ using Android.Widget;
 
 namespace Android.Views
 {
-	public class View : Java.Lang.Object
+	public partial class View : Java.Lang.Object
 	{
 		ViewGroup.LayoutParams _layout;
 
@@ -34,7 +34,7 @@ namespace Android.Views
 		public float Alpha { get; set; } = 1;
 		public Java.Lang.Object Tag { get; set; }
 		public string ContentDescription { get; set; }
-		internal Drawable Background;
+		public Drawable Background { get; set; }
 		public int PaddingTop { get; private set; }
 		public int PaddingBottom { get; private set; }
 		public int MeasuredHeight { get; private set; }

@@ -13,7 +13,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-	public class TextView : View
+	public partial class TextView : View
 	{
 		string _text = "";
 
@@ -34,7 +34,7 @@ namespace Android.Widget
 		internal string Hint;
 		public Typeface Typeface { get; set; }
 		public InputTypes InputType { get; set; }
-		internal float TextSize;
+		public float TextSize { get; set; }
 		internal Color TextColor;
 		internal readonly Drawable[] Compound = new Drawable[4];
 
@@ -342,7 +342,7 @@ namespace Android.Widget
 	}
 
 	/// <summary>Its rows are made by the adapter when the host lays the screen out, and made again after NotifyDataSetChanged.</summary>
-	public class ListView : AdapterView
+	public partial class ListView : AdapterView
 	{
 		IListAdapter _adapter;
 		List<View> _rows;
