@@ -2,6 +2,7 @@ using Android.OS;
 using Android.Widget;
 using ARC.Mobile.Droid;
 using Xamarin.Forms;
+[assembly: Dependency(typeof(AndroidSpecific))]
 namespace ARC.Mobile.Droid
 {
     class AndroidSpecific : IDependencyInterfaces

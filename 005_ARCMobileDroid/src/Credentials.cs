@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using System.Linq;
 using ARC.Mobile.Droid;
 
+[assembly: Dependency(typeof(Credentials))]
 namespace ARC.Mobile.Droid
 {
     using System.Collections.Generic;

@@ -2,6 +2,7 @@ using ARC.Mobile.GlobalResources;
 using System.Globalization;
 using Java.Util;
 
+[assembly: Xamarin.Forms.Dependency(typeof(ARC.Mobile.Droid.Localize))]
 namespace ARC.Mobile.Droid
 {
     public class Localize : ILocalize

@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content.PM;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(ARC.Mobile.Droid.Orientation))]
 namespace ARC.Mobile.Droid
 {
     /// <summary>

@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.Views;
 
 using ARC.Mobile;
+using ARC.Mobile.Pages;
 using ARC.Mobile.Droid.PlatformSpecific.CustomRenderers;
 
 using Xamarin.Forms.Platform.Android;

@@ -2,6 +2,7 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Text;
 using Android.Views;
+using ARC.Mobile;
 using ARC.Mobile.CustomControls;
 using ARC.Mobile.Droid.PlatformSpecific;
 using ARC.Mobile.Droid.PlatformSpecific.CustomRenderers;
