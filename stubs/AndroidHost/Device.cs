@@ -15,7 +15,7 @@ namespace AndroidHost
 		public static readonly IReadOnlyDictionary<string, string> Apps = new Dictionary<string, string>
 		{
 			{ "arc", "com.siemens.hearing.arc.androidapp" },
-			// { "airdome", "<assembly of part 005>" },
+			{ "airdome", "ARC.Mobile.Droid" },
 		};
 
 		readonly Func<string, string> _run;

@@ -17,7 +17,7 @@ using HostDevice = Android.Host.Device;
 
 namespace AndroidHost
 {
-	public sealed class Interpreter
+	public sealed partial class Interpreter
 	{
 		/// <summary>How many words each command needs after its name.</summary>
 		static readonly Dictionary<string, int> Needs = new Dictionary<string, int>
@@ -72,6 +72,8 @@ namespace AndroidHost
 		string Execute(string command, string rest)
 		{
 			var args = rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			if (_device.Top is Xamarin.Forms.Platform.Android.FormsApplicationActivity forms && !_device.InBackground && TopDialog() == null && FormsCommand(forms, command, rest, out var formsNote))
+				return formsNote;
 			switch (command)
 			{
 				case "show":
@@ -133,8 +135,9 @@ namespace AndroidHost
 					_device.Broadcast(Extras(new Intent(args[0]), args.Length > 1 ? args[1] : ""));
 					return null;
 				case "push":
-					var push = new Intent("com.google.android.c2dm.intent.RECEIVE").PutExtra("title", Unquote(args[0]));
-					_device.Broadcast(push.PutExtra("message", args.Length > 1 ? Unquote(args[1]) : ""));
+					var title = rest.StartsWith("\"") && rest.IndexOf('"', 1) > 0 ? rest.Substring(0, rest.IndexOf('"', 1) + 1) : args[0];
+					var push = new Intent("com.google.android.c2dm.intent.RECEIVE").PutExtra("title", Unquote(title));
+					_device.Broadcast(push.PutExtra("message", Unquote(rest.Substring(title.Length).Trim())));
 					return null;
 				case "permission":
 					var permission = args[1].Contains(".") ? args[1] : "android.permission." + args[1].ToUpperInvariant();
@@ -289,6 +292,8 @@ namespace AndroidHost
 			else
 			{
 				sb.AppendLine("[" + top.GetType().Name + "]");
+				if (top is Xamarin.Forms.Platform.Android.FormsApplicationActivity forms)
+					FormsScreen(sb, forms);
 				top.Decor.Layout();
 				foreach (var child in top.Decor.Children)
 					Print(sb, child, 1);

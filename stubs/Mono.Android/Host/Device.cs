@@ -254,8 +254,16 @@ namespace Android.Host
 				change.PreviousValue._workers.TryRemove(Thread.CurrentThread, out _);
 		}
 
-		/// <summary>True when no UI work is due, no work of the app runs on another thread and no sound plays.</summary>
-		internal bool Idle => Ui.Idle && !_workers.Keys.Any(t => t.IsAlive) && Volatile.Read(ref PendingAudio) == 0;
+		/// <summary>
+		/// True when no UI work is due, no work of the app runs on another thread and no sound plays;
+		/// async work that waits while a dialog is open waits for the user.
+		/// </summary>
+		internal bool Idle => (Ui.Idle || Ui.Quiet && DialogOpen) && !_workers.Keys.Any(t => t.IsAlive) && Volatile.Read(ref PendingAudio) == 0;
+
+		bool DialogOpen
+		{
+			get { lock (Dialogs) return Dialogs.Count > 0; }
+		}
 
 		/// <summary>Waits until the app is idle (three checks in a row) or the timeout passes.</summary>
 		internal bool Settle(int timeoutMs)

@@ -82,12 +82,15 @@ namespace Android.Host
 
 		public override SynchronizationContext CreateCopy() => this;
 
-		internal bool Idle
+		internal bool Idle => Quiet && Volatile.Read(ref _operations) <= 0;
+
+		/// <summary>No work runs or is due (async operations may still wait).</summary>
+		internal bool Quiet
 		{
 			get
 			{
 				lock (_items)
-					return !_running && Volatile.Read(ref _operations) <= 0 && !_items.Exists(i => i.Due <= Now);
+					return !_running && !_items.Exists(i => i.Due <= Now);
 			}
 		}
 
