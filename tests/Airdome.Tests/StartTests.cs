@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using AndroidHost;
+using Xunit;
+
+namespace Airdome.Tests
+{
+    public class StartTests : IClassFixture<Server>
+    {
+        static Device Start() => new Device("airdome", new Dictionary<string, string> { ["ARC_DATA_DIR"] = Server.NewDataDir() });
+
+        [Fact]
+        public void FirstStartShowsTheLoginPageOverTheAirdomeList()
+        {
+            var screen = Start().Run("show");
+
+            Assert.StartsWith("[MainActivity]", screen);
+            Assert.Contains("  ColoredNavigationPage\n    SynolinPage\n      ListView #SynolinListView\n", screen);
+            Assert.Contains("  modal:\n    LoginPage \"Login\"\n", screen);
+            Assert.Contains("CustomButton #LoginButton \"Submit\"", screen);
+            Assert.DoesNotContain("crash:", screen);
+        }
+
+        [Fact]
+        public void PushMessageShowsANotification()
+        {
+            var screen = Start().Run("push \"Pressure low\" North Hall lost pressure");
+
+            Assert.Contains("notification: #0 \"Pressure low\" \"North Hall lost pressure\" (icon ARCTransparentBackground)", screen);
+        }
+    }
+}
