@@ -256,9 +256,15 @@ namespace Android.Host
 
 		/// <summary>
 		/// True when no UI work is due, no work of the app runs on another thread or waits in the
-		/// thread pool (such as a continuation between two tasks) and no sound plays.
+		/// thread pool (such as a continuation between two tasks) and no sound plays; async work that
+		/// waits while a dialog is open waits for the user.
 		/// </summary>
-		internal bool Idle => Ui.Idle && !_workers.Keys.Any(t => t.IsAlive) && ThreadPool.PendingWorkItemCount == 0 && Volatile.Read(ref PendingAudio) == 0;
+		internal bool Idle => (Ui.Idle || Ui.Quiet && DialogOpen) && !_workers.Keys.Any(t => t.IsAlive) && ThreadPool.PendingWorkItemCount == 0 && Volatile.Read(ref PendingAudio) == 0;
+
+		bool DialogOpen
+		{
+			get { lock (Dialogs) return Dialogs.Count > 0; }
+		}
 
 		/// <summary>Waits until the app is idle (three checks in a row) or the timeout passes.</summary>
 		internal bool Settle(int timeoutMs)
