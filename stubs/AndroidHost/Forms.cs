@@ -28,12 +28,15 @@ namespace AndroidHost
 		static IEnumerable<Element> Elements(FormsApplicationActivity forms) => Front(forms)
 			.SelectMany(p => p is IPageContainer<Page> || p is FlyoutPage ? p.ToolbarItems : Platform.Layout(p).Select(e => e.Element).Concat(p.ToolbarItems));
 
+		/// <summary>By x:Name or AutomationId, text or type name; "target[n]" is the n-th (from 0) of several that match alike.</summary>
 		static Element FindForms(FormsApplicationActivity forms, string target)
 		{
 			var elements = Elements(forms).ToList();
-			return elements.FirstOrDefault(e => Name(e) == target)
-				?? elements.FirstOrDefault(e => string.Equals(Name(e), target, StringComparison.OrdinalIgnoreCase))
-				?? elements.FirstOrDefault(e => string.Equals(Text(e)?.Trim(), target, StringComparison.OrdinalIgnoreCase))
+			var nth = Regex.Match(target, @"^(.+)\[(\d+)\]$");
+			var key = nth.Success ? nth.Groups[1].Value : target;
+			var rules = new Func<Element, bool>[] { e => Name(e) == key, e => string.Equals(Name(e), key, StringComparison.OrdinalIgnoreCase),
+				e => string.Equals(Text(e)?.Trim(), key, StringComparison.OrdinalIgnoreCase), e => e.GetType().Name == key };
+			return rules.Select(r => elements.Where(r).ToList()).FirstOrDefault(m => m.Count > 0)?.ElementAtOrDefault(nth.Success ? int.Parse(nth.Groups[2].Value) : 0)
 				?? throw new HostError("no visible element " + target);
 		}
 
@@ -45,7 +48,11 @@ namespace AndroidHost
 			switch (command)
 			{
 				case "tap":
-					note = TapForms(FindForms(forms, Unquote(rest)));
+					var touched = FindForms(forms, Unquote(rest));
+					// As on a device, a tap outside the text field in use takes the focus from it first.
+					if (_focused != null && _focused != touched)
+						((IVisualElementController)_focused).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+					note = TapForms(touched);
 					return true;
 				case "type":
 					var input = FindForms(forms, args[0]) as InputView ?? throw new HostError(args[0] + " is no text field");
@@ -200,6 +207,10 @@ namespace AndroidHost
 			}
 		}
 
+		/// <summary>The resource name an image from ImageSource.FromResource reads, found in the closures of its stream.</summary>
+		static string Resource(Delegate stream) => stream?.Target?.GetType().GetFields().Select(f => f.GetValue(stream.Target))
+			.Select(v => v is string name ? name : Resource(v as Delegate)).FirstOrDefault(n => n != null);
+
 		static string Describe(Element e)
 		{
 			var line = new StringBuilder(e.GetType().Name);
@@ -216,7 +227,7 @@ namespace AndroidHost
 				TextCell cell => AView.Quote(cell.Text),
 				Switch toggle => toggle.IsToggled ? "[on]" : "[off]",
 				CheckBox box => box.IsChecked ? "[on]" : "[off]",
-				Image image => image.Source is FileImageSource file ? "src=" + file.File : image.Source != null ? "src=(stream)" : null,
+				Image image => image.Source is FileImageSource file ? "src=" + file.File : image.Source is StreamImageSource stream ? "src=" + (Resource(stream.Stream) ?? "(stream)") : null,
 				ActivityIndicator indicator => indicator.IsRunning ? "(running)" : null,
 				Picker picker => picker.SelectedIndex >= 0 ? AView.Quote(picker.Items[picker.SelectedIndex]) : "hint=" + AView.Quote(picker.Title),
 				DatePicker date => AView.Quote(date.Date.ToString(date.Format)),

@@ -402,6 +402,21 @@ namespace Android.App
 				return this;
 			}
 
+			public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+			{
+				_steps.Insert(0, d =>
+				{
+					d.ListView = new ListView(_context) { Adapter = new TextAdapter(_context, items) };
+					d.ListView.ItemClick += (s, e) =>
+					{
+						handler?.Invoke(d, new DialogClickEventArgs(e.Position));
+						d.Dismiss();
+					};
+					d.Decor.AddView(d.ListView);
+				});
+				return this;
+			}
+
 			public AlertDialog Create()
 			{
 				var dialog = new AlertDialog(_context) { Cancelable = _cancelable };

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Android.App;
 using Android.Views;
 using Android.Widget;
 using Xamarin.Forms.Internals;
@@ -98,7 +99,22 @@ namespace Xamarin.Forms.Platform.Android
 
 	public class EntryRenderer : ViewRenderer<Entry, EditText> { }
 
-	public class PickerRenderer : ViewRenderer<Picker, EditText> { }
+	/// <summary>Focusing the picker (a tap, or Focus() from code) opens the list of its items; choosing one selects it.</summary>
+	public class PickerRenderer : ViewRenderer<Picker, EditText>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
+		{
+			base.OnElementChanged(e);
+			if (e.NewElement != null)
+				e.NewElement.FocusChangeRequested += (s, request) =>
+				{
+					var picker = (Picker)s;
+					request.Result = request.Focus;
+					if (request.Focus)
+						new AlertDialog.Builder(Context).SetTitle(picker.Title).SetItems(picker.Items.ToArray(), (d, chosen) => picker.SelectedIndex = chosen.Which).Show();
+				};
+		}
+	}
 
 	public class DatePickerRenderer : ViewRenderer<DatePicker, EditText> { }
 
@@ -142,9 +158,10 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			if (element is VisualElement visual)
 			{
+				// A hidden element has its renderer too (a hidden picker still opens when focused).
+				Attach(visual);
 				if (!visual.IsVisible)
 					yield break;
-				Attach(visual);
 			}
 			yield return (element, depth);
 			IEnumerable<Element> children = element is ListView list ? list.TemplatedItems
