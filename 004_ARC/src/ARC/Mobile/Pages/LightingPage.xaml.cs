@@ -104,6 +104,7 @@ namespace ARC.Mobile.Pages
 			Device.BeginInvokeOnMainThread(async () =>
 			{
 				// refresh values from database
+				HideLoading();
 				if (reload)
 					await this.Load();
 
