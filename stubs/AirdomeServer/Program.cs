@@ -1,6 +1,7 @@
 // Stand-in for the airdome back end (REST service and SignalR 2 endpoint) that the airdome app talks
 // to. It commands no airdome: the airdomes are in-memory records seeded from seed.json, and their
-// link to the back end is set by commands on standard input (alive / plc / silent <id>).
+// link to the back end is set by commands on standard input (alive / plc / silent <id>), a setting
+// changed at the airdome by set <id> <setting> <value>.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -218,9 +219,16 @@ namespace AirdomeServer
             var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             var states = new Dictionary<string, string> { ["alive"] = "Alive", ["plc"] = "PlcUnavailable", ["silent"] = "Silent" };
             var d = w.Length > 1 && int.TryParse(w[1], out var id) ? seed.Airdomes.FirstOrDefault(a => a.ID == id) : null;
+            // A setting changed at the airdome itself: stored, and the apps are told.
+            if (w.Length > 3 && w[0] == "set" && d != null && typeof(SettingsWithRestrictions).GetField(w[2]) is { } field)
+            {
+                lock (d) field.SetValue(d.Settings, JsonSerializer.Deserialize(w[3], field.FieldType, Json));
+                Hubs.Send(d.ID, "SettingsHub", "SettingsChanged");
+                return;
+            }
             if (d == null || !states.TryGetValue(w[0], out var state))
             {
-                Console.WriteLine("commands: alive <id> | plc <id> | silent <id> [minutes since last contact]");
+                Console.WriteLine("commands: alive <id> | plc <id> | silent <id> [minutes since last contact] | set <id> <setting> <value>");
                 return;
             }
             lock (d)
