@@ -31,6 +31,9 @@ namespace Airdome.Tests
             Environment.SetEnvironmentVariable("ARC_SERVICE_BASE_URI", listening.Task.Result + "/");
         }
 
+        /// <summary>A line on the server's standard input: alive, plc, silent or set (README).</summary>
+        public void Command(string line) => _process.StandardInput.WriteLine(line);
+
         public static string NewDataDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "airdome-tests", Guid.NewGuid().ToString("N"))).FullName;
 
         public void Dispose()
