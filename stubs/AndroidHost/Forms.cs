@@ -4,10 +4,12 @@
 // Alerts are Android dialogs, so `dialog` and `back` work on them as on any dialog.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Android.Content.PM;
+using Syncfusion.SfChart.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
@@ -33,7 +35,7 @@ namespace AndroidHost
 			var elements = Elements(forms).ToList();
 			return elements.FirstOrDefault(e => Name(e) == target)
 				?? elements.FirstOrDefault(e => string.Equals(Name(e), target, StringComparison.OrdinalIgnoreCase))
-				?? elements.FirstOrDefault(e => string.Equals(Text(e)?.Trim(), target, StringComparison.OrdinalIgnoreCase))
+				?? elements.Where(e => string.Equals(Text(e)?.Trim(), target, StringComparison.OrdinalIgnoreCase)).OrderBy(e => e is IButtonController ? 0 : 1).FirstOrDefault()
 				?? throw new HostError("no visible element " + target);
 		}
 
@@ -48,9 +50,19 @@ namespace AndroidHost
 					note = TapForms(FindForms(forms, Unquote(rest)));
 					return true;
 				case "type":
-					var input = FindForms(forms, args[0]) as InputView ?? throw new HostError(args[0] + " is no text field");
-					Focus(input);
-					input.Text = args.Length > 1 ? Unquote(args[1]) : "";
+					var field = FindForms(forms, args[0]);
+					var value = args.Length > 1 ? Unquote(args[1]) : "";
+					// A date or time picker takes what the user picks in its dialog (2024-05-01, 14:00).
+					if (field is DatePicker datePicker)
+						datePicker.Date = DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? date : throw new HostError("not a date: " + value);
+					else if (field is TimePicker timePicker)
+						timePicker.Time = TimeSpan.TryParse(value, CultureInfo.InvariantCulture, out var time) ? time : throw new HostError("not a time: " + value);
+					else
+					{
+						var input = field as InputView ?? throw new HostError(args[0] + " is no text field");
+						Focus(input);
+						input.Text = value;
+					}
 					return true;
 				case "item":
 					var target = FindForms(forms, args[0]);
@@ -60,6 +72,13 @@ namespace AndroidHost
 							list.SendRefreshing();
 						else
 							note = "nothing happened";
+					}
+					else if (target is ListView scrolled && args[1] == "end")
+					{
+						// Scrolled to the end: the last row comes into view.
+						var last = scrolled.TemplatedItems.LastOrDefault();
+						if (last != null)
+							scrolled.SendCellAppearing(last);
 					}
 					else if (target is ListView rows)
 					{
@@ -216,7 +235,7 @@ namespace AndroidHost
 				TextCell cell => AView.Quote(cell.Text),
 				Switch toggle => toggle.IsToggled ? "[on]" : "[off]",
 				CheckBox box => box.IsChecked ? "[on]" : "[off]",
-				Image image => image.Source is FileImageSource file ? "src=" + file.File : image.Source != null ? "src=(stream)" : null,
+				Image image => image.Source is FileImageSource file ? "src=" + file.File : image.Source is StreamImageSource stream ? "src=" + (Resource(stream.Stream) ?? "(stream)") : null,
 				ActivityIndicator indicator => indicator.IsRunning ? "(running)" : null,
 				Picker picker => picker.SelectedIndex >= 0 ? AView.Quote(picker.Items[picker.SelectedIndex]) : "hint=" + AView.Quote(picker.Title),
 				DatePicker date => AView.Quote(date.Date.ToString(date.Format)),
@@ -224,13 +243,27 @@ namespace AndroidHost
 				WebView web => web.Source is UrlWebViewSource url ? "url=" + url.Url
 					: web.Source is HtmlWebViewSource html ? AView.Quote(Regex.Replace(Regex.Replace(html.Html ?? "", "<[^>]*>", " "), @"\s+", " ").Trim()) : null,
 				ListView list => list.IsRefreshing ? "(refreshing)" : null,
+				ChartAxis axis => string.Join(" ", new[] { axis.Title?.Text == null ? null : AView.Quote(axis.Title.Text), axis.LabelStyle.LabelFormat == null ? null : "format=" + axis.LabelStyle.LabelFormat }.Where(p => p != null)),
+				ChartSeries series => Points(series),
 				_ => null
 			};
-			if (state != null)
+			if (!string.IsNullOrEmpty(state))
 				line.Append(' ').Append(state);
 			if (e is VisualElement visual && !visual.IsEnabled)
 				line.Append(" (disabled)");
 			return line.ToString();
+		}
+
+		/// <summary>The embedded resource an image stream is read from (the name its loader holds), if any.</summary>
+		static string Resource(Delegate loader) => loader?.Target?.GetType().GetFields()
+			.Select(f => f.GetValue(loader.Target)).Select(v => v as string ?? Resource(v as Delegate)).FirstOrDefault(n => n != null);
+
+		/// <summary>What a chart line would draw: its label, its point count and the first and last point.</summary>
+		static string Points(ChartSeries series)
+		{
+			var items = series.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+			string Point(object item) => "(" + item.GetType().GetProperty(series.XBindingPath)?.GetValue(item) + ", " + item.GetType().GetProperty(series.YBindingPath)?.GetValue(item) + ")";
+			return (series.Label == null ? "" : AView.Quote(series.Label) + " ") + items.Count + " points" + (items.Count == 0 ? "" : " " + Point(items[0]) + " … " + Point(items[items.Count - 1]));
 		}
 	}
 }
