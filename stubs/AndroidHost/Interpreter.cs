@@ -85,6 +85,12 @@ namespace AndroidHost
 						widgetButton.Send();
 						return null;
 					}
+					var notification = _device.Top == null || _device.InBackground ? Shade().FirstOrDefault(n => n.Title == Unquote(rest)) : null;
+					if (notification != null)
+					{
+						notification.ContentIntent?.Send();
+						return null;
+					}
 					return Tap(Find(Unquote(rest)));
 				case "type":
 					var edit = Find<EditText>(args[0]);
@@ -184,6 +190,12 @@ namespace AndroidHost
 		}
 
 		// ---- Finding and touching views ------------------------------------------------------
+
+		List<Notification> Shade()
+		{
+			lock (_device.Notifications)
+				return _device.Notifications.Values.ToList();
+		}
 
 		Dialog TopDialog()
 		{
@@ -286,6 +298,8 @@ namespace AndroidHost
 				if (_device.Widget != null)
 					sb.AppendLine("widget: " + string.Join(", ", _device.Widget.Changes.Select(c => "#" + _device.Res.NameOf(c.Key) + " " + c.Value)
 						.Concat(_device.Widget.Clicks.Keys.Select(k => "#" + _device.Res.NameOf(k) + " (button)"))));
+				foreach (var n in Shade())
+					sb.AppendLine("  notification " + View.Quote(n.Title) + " " + View.Quote(n.Text));
 			}
 			else if (top is ExternalActivity)
 				sb.AppendLine("[other app: " + top.Intent.Describe() + "]");

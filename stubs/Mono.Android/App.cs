@@ -245,19 +245,27 @@ namespace Android.App
 		OneShot = 0x40000000
 	}
 
-	/// <summary>An intent the app hands to another process (the launcher's widget) to send later.</summary>
+	/// <summary>An intent the app hands to another process (the launcher's widget, a notification) to send later: a broadcast or an activity to start.</summary>
 	public sealed class PendingIntent : Java.Lang.Object
 	{
 		readonly Intent _intent;
+		readonly bool _activity;
 
-		internal PendingIntent(Intent intent)
+		internal PendingIntent(Intent intent, bool activity = false)
 		{
 			_intent = intent;
+			_activity = activity;
 		}
 
 		public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent);
 
-		internal void Send() => Device.Current.Broadcast(_intent);
+		internal void Send()
+		{
+			if (_activity)
+				Device.Current.Launch(null, _intent, -1);
+			else
+				Device.Current.Broadcast(_intent);
+		}
 	}
 
 	public enum Result

@@ -43,7 +43,8 @@ namespace Android.App
 			return this;
 		}
 
-		public PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => new PendingIntent(_intent);
+		/// <summary>As on Android, the activity starts a new task over a cleared one.</summary>
+		public PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => new PendingIntent(_intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask), true);
 	}
 
 	[Flags]
@@ -75,12 +76,14 @@ namespace Android.App
 		}
 	}
 
-	/// <summary>A posted notification is shown by the host with its title, text and icon.</summary>
+	/// <summary>A posted notification is shown by the host with its title, text and icon, and stays in the shade under its id.</summary>
 	public class NotificationManager : Java.Lang.Object
 	{
 		public void Notify(int id, Notification notification)
 		{
 			var device = Device.Current;
+			lock (device.Notifications)
+				device.Notifications[id] = notification;
 			device.Log("notification: #" + id + " " + View.Quote(notification.Title) + " " + View.Quote(notification.Text)
 				+ " (icon " + (device.Res.NameOf(notification.SmallIcon) ?? "missing #0x" + notification.SmallIcon.ToString("x")) + ")");
 		}

@@ -45,6 +45,7 @@ namespace Android.Host
 		internal int PendingAudio;
 		internal int Sounds;
 		internal RemoteViews Widget;
+		internal readonly SortedDictionary<int, Notification> Notifications = new SortedDictionary<int, Notification>();
 
 		Device(Assembly app, string appDir, IDictionary<string, string> settings)
 		{
