@@ -22,9 +22,10 @@ namespace ARC.Mobile.Pages
         private SfChart chart;
         private DateTime fromDate, toDate;
 
-        public ConsumptionGraphPage(IEnumerable<ConsumptionChartItem> data)
+        public ConsumptionGraphPage(IEnumerable<ConsumptionChartItem> data, ConsumptionType options)
         {
             InitializeComponent();
+            this.options = options;
             Title = PageHandler.Instance.Root.AirdomeName;
             // The culture is read on the calling thread and captured, so the date axis labels use
             // the device's short date pattern.
@@ -50,8 +51,7 @@ namespace ARC.Mobile.Pages
                     Stack.Children.Add(chart);
 
                     // Runs on the main thread after the chart is in the layout, so population
-                    // touches a chart already attached to the page. This constructor never assigns
-                    // options, so it still holds the ConsumptionType default here.
+                    // touches a chart already attached to the page.
                     ChartHelper.PopulateConsumptionChart(data, chart, options, true);
                 });
             });

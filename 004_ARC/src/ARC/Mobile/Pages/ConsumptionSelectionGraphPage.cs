@@ -95,7 +95,7 @@ namespace ARC.Mobile.Pages
 
 				var title = Device.RuntimePlatform != Device.iOS ? $"  {this.AirdomeName}" : "";
 
-				await this.navigator.PushAsync(new ConsumptionGraphPage(this.data) { Title = title });
+				await this.navigator.PushAsync(new ConsumptionGraphPage(this.data, this.type) { Title = title });
 			}
 		}
 

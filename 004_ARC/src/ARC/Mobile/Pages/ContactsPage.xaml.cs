@@ -39,7 +39,7 @@ namespace ARC.Mobile.Pages
         async Task CallHandler(object sender, EventArgs e, string number)
         {
             // The dialer opens only after the user picks Yes. No does nothing.
-            var okay = await Application.Current.MainPage.DisplayAlert(AppResources.Confirm, String.Format("{0} {1}?", AppResources.ReallyCallNumber, number), AppResources.Yes, AppResources.No);
+            var okay = await Application.Current.MainPage.DisplayAlert(AppResources.Confirm, String.Format(AppResources.ReallyCallNumber, number), AppResources.Yes, AppResources.No);
             if (okay)
             {
                 // '+' is replaced with "00", so the tel URI holds digits only. For example,

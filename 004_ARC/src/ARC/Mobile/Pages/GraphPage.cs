@@ -31,9 +31,8 @@ namespace ARC.Mobile.Pages
         {
             InitializeComponent();
 
-            // Chart setup runs on a worker thread, so the constructor returns before chart is
-            // assigned; only the add to the grid is marshalled back to the UI thread.
-            Task.Run(() =>
+            // The chart is set up before the page appears; only the add to the grid is posted to
+            // the UI thread.
             {
                 CultureInfo culture = DependencyService.Get<ILocalize>().GetCurrentCultureInfo();
 
@@ -63,7 +62,7 @@ namespace ARC.Mobile.Pages
                 chart.ChartBehaviors.Add(new ChartZoomPanBehavior());
 
                 Device.BeginInvokeOnMainThread(() => stack.Children.Add(chart));
-            });
+            }
 
             source = data;
             this.options = options;
@@ -86,8 +85,7 @@ namespace ARC.Mobile.Pages
             // default.
             DependencyService.Get<IOrientation>().ToLandscape();
 
-            // Reads chart, which the background task in the constructor assigns, so drawing
-            // depends on that task having run first.
+            // Draws into the chart the constructor set up.
             ChartHelper.PopulateTemperatureChart(source.ToList(), chart, options, true);
 
             HideLoading();
