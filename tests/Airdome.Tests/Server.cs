@@ -29,7 +29,11 @@ namespace Airdome.Tests
             if (!listening.Task.Wait(TimeSpan.FromSeconds(60)))
                 throw new InvalidOperationException("the airdome server did not start");
             Environment.SetEnvironmentVariable("ARC_SERVICE_BASE_URI", listening.Task.Result + "/");
+            Environment.SetEnvironmentVariable("ARC_PRIVACY_POLICY_URL", listening.Task.Result + "/PrivacyPolicy.html");
         }
+
+        /// <summary>A command on the server's standard input: alive, plc or silent &lt;id&gt;.</summary>
+        public void Command(string line) => _process.StandardInput.WriteLine(line);
 
         public static string NewDataDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "airdome-tests", Guid.NewGuid().ToString("N"))).FullName;
 

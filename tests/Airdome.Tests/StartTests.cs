@@ -21,11 +21,14 @@ namespace Airdome.Tests
         }
 
         [Fact]
-        public void PushMessageShowsANotification()
+        public void PushMessageShowsANotificationThatOpensTheApp()
         {
-            var screen = Start().Run("push \"Pressure low\" North Hall lost pressure");
+            var app = Start();
+            var screen = app.Run("push \"Pressure low\" North Hall lost pressure");
 
             Assert.Contains("notification: #0 \"Pressure low\" \"North Hall lost pressure\" (icon ARCTransparentBackground)", screen);
+            Assert.Contains("  notification \"Pressure low\"", app.Run("home"));
+            Assert.StartsWith("[MainActivity]", app.Run("tap Pressure low"));
         }
     }
 }
