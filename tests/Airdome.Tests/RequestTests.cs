@@ -3,8 +3,6 @@ using System.Diagnostics;
 using AndroidHost;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Airdome.Tests
 {
     /// <summary>Settings and lighting: rows and tiles from the server, requests that lock the pages until the server's RequestDone.</summary>
@@ -17,21 +15,11 @@ namespace Airdome.Tests
         /// <summary>A first start: logs in, opens the airdome and then the page from the master menu.</summary>
         internal static Device Open(string airdome, string page, out string screen)
         {
-            var app = new Device("airdome", new Dictionary<string, string> { ["ARC_DATA_DIR"] = Server.NewDataDir() });
-            foreach (var line in new[] { "type UsernameEntry demo", "type PasswordEntry demo123", "tap Submit", "tap " + airdome, "menu up" })
-                app.Run(line);
+            var app = Server.LoggedIn();
+            app.Run("tap " + airdome);
+            app.Run("menu up");
             screen = app.Run("tap " + page);
             return app;
-        }
-
-        /// <summary>The screen once it shows the text (SignalR messages come in their own time), failing after 15 s.</summary>
-        internal static string Shows(Device app, string text)
-        {
-            var screen = app.Run("show");
-            for (var watch = Stopwatch.StartNew(); !screen.Contains(text) && watch.Elapsed.TotalSeconds < 15;)
-                screen = app.Run("wait 200");
-            Assert.Contains(text, screen);
-            return screen;
         }
 
         [Fact]
@@ -46,7 +34,7 @@ namespace Airdome.Tests
             app.Run("item CustomPicker[0] 2");
             screen = app.Run("tap Update");
             Assert.Contains("#submitButton \"Please wait for previous request to finish\"\n        StackLayout #overLay", screen);
-            screen = Shows(app, "TextView \"Request successful\"");
+            screen = Server.Shows(app, "TextView \"Request successful\"");
             Assert.Contains("#submitButton \"Update\"\n", screen);
 
             app.Run("dialog Dismiss");
@@ -78,7 +66,7 @@ namespace Airdome.Tests
         {
             var app = Open("North Hall", "Settings", out _);
             _server.Command("set 1 PressureMax 450");
-            Shows(app, "SettingsEntry \"450\"");
+            Server.Shows(app, "SettingsEntry \"450\"");
         }
 
         [Fact]
@@ -92,7 +80,7 @@ namespace Airdome.Tests
             app.Run("dialog On");
             screen = app.Run("tap Update");
             Assert.Contains("#saveButton \"Please wait for previous request to finish\"", screen);
-            Shows(app, "TextView \"Request successful\"");
+            Server.Shows(app, "TextView \"Request successful\"");
 
             app.Run("dialog Dismiss");
             screen = app.Run("item Lights refresh");
@@ -105,8 +93,8 @@ namespace Airdome.Tests
         {
             var app = Open("North Hall", "Settings", out _);
             Open("North Hall", "Lighting", out _).Run("tap Update");
-            Shows(app, "#submitButton \"Please wait for previous request to finish\"");
-            Assert.Contains("#submitButton \"Update\"\n", Shows(app, "TextView \"Request successful\""));
+            Server.Shows(app, "#submitButton \"Please wait for previous request to finish\"");
+            Assert.Contains("#submitButton \"Update\"\n", Server.Shows(app, "TextView \"Request successful\""));
         }
     }
 
@@ -127,7 +115,7 @@ namespace Airdome.Tests
                 app.Run("tap Image[0]");
                 app.Run("dialog Off");
                 app.Run("tap Update");
-                var screen = RequestTests.Shows(app, "TextView \"Request failed\"");
+                var screen = Server.Shows(app, "TextView \"Request failed\"");
                 Assert.Contains("Label \"Court A\"\n              Image src=ARC.Mobile.Images.lightbulb_on.png", screen);
                 Assert.Contains("#saveButton \"Update\"\n", screen);
             }
@@ -144,9 +132,9 @@ namespace Airdome.Tests
             try
             {
                 _server.Command("plc 1");
-                RequestTests.Shows(app, "#submitButton \"PLC unavailable at the moment. Please wait.\" (disabled)");
+                Server.Shows(app, "#submitButton \"PLC unavailable at the moment. Please wait.\" (disabled)");
                 _server.Command("alive 1");
-                RequestTests.Shows(app, "#submitButton \"Update\"\n");
+                Server.Shows(app, "#submitButton \"Update\"\n");
 
                 _server.Command("plc 1");
                 app.Run("menu up");
@@ -170,7 +158,7 @@ namespace Airdome.Tests
                 app.Run("menu up");
                 Assert.Contains("#UpdateStatusButton \"Dead\" (disabled)", app.Run("tap Status"));
                 _server.Command("alive 1");
-                RequestTests.Shows(app, "#UpdateStatusButton \"Status refreshed!\"\n");
+                Server.Shows(app, "#UpdateStatusButton \"Status refreshed!\"\n");
             }
             finally
             {

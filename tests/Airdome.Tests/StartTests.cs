@@ -6,12 +6,10 @@ namespace Airdome.Tests
 {
     public class StartTests : IClassFixture<Server>
     {
-        static Device Start() => new Device("airdome", new Dictionary<string, string> { ["ARC_DATA_DIR"] = Server.NewDataDir() });
-
         [Fact]
         public void FirstStartShowsTheLoginPageOverTheAirdomeList()
         {
-            var screen = Start().Run("show");
+            var screen = Server.Start().Run("show");
 
             Assert.StartsWith("[MainActivity]", screen);
             Assert.Contains("  ColoredNavigationPage\n    SynolinPage\n      ListView #SynolinListView\n", screen);
@@ -21,11 +19,14 @@ namespace Airdome.Tests
         }
 
         [Fact]
-        public void PushMessageShowsANotification()
+        public void PushMessageShowsANotificationThatOpensTheApp()
         {
-            var screen = Start().Run("push \"Pressure low\" North Hall lost pressure");
+            var app = Server.Start();
+            var screen = app.Run("push \"Pressure low\" North Hall lost pressure");
 
             Assert.Contains("notification: #0 \"Pressure low\" \"North Hall lost pressure\" (icon ARCTransparentBackground)", screen);
+            Assert.Contains("  notification \"Pressure low\"", app.Run("home"));
+            Assert.StartsWith("[MainActivity]", app.Run("tap Pressure low"));
         }
     }
 }
