@@ -203,13 +203,13 @@ namespace AndroidHost
 				return _device.Dialogs.LastOrDefault(d => d.Owner == null || d.Owner == _device.Top);
 		}
 
-		/// <summary>The windows in front: the top dialog, then the activity.</summary>
+		/// <summary>The window that takes the touch: the top dialog while one is open, else the activity.</summary>
 		IEnumerable<View> Windows()
 		{
 			var dialog = TopDialog();
 			if (dialog != null)
 				yield return dialog.Decor;
-			if (_device.Top != null && !_device.InBackground)
+			else if (_device.Top != null && !_device.InBackground)
 				yield return _device.Top.Decor;
 		}
 
@@ -235,7 +235,7 @@ namespace AndroidHost
 		}
 
 		View Find(string target) => Windows().Select(w => FindIn(w, target)).FirstOrDefault(v => v != null)
-			?? throw new HostError("no visible view " + target);
+			?? throw new HostError("no visible view " + target + (TopDialog() != null ? " in the dialog" : ""));
 
 		T Find<T>(string target) where T : View => Find(target) as T ?? throw new HostError(target + " is no " + typeof(T).Name);
 

@@ -27,7 +27,8 @@ namespace App001.Tests
 
             Tones.AssertSent(device.Run("tap imgMoreMenuSpeaker"), Tones.Control(dir, (byte)CommandEnum.UCT_STBY_GOTO));
             var p = ToneGenerationParameters.Instance;
-            Tones.AssertSent(device.Run("tap imgMoreMenuSpeaker"), AcousticTone.MergeTones(AcousticTone.GenerateSniffSuspendTone(p),
+            // The mute overlay takes the touch until it closes itself after two seconds.
+            Tones.AssertSent(device.Run("wait 2100", "tap imgMoreMenuSpeaker"), AcousticTone.MergeTones(AcousticTone.GenerateSniffSuspendTone(p),
                 Tones.Control(dir, (byte)CommandEnum.UCT_STBY_WAKE), 200, p));
 
             Assert.StartsWith("[MoreScreenActivity]", device.Run("tap imgMoreMenu"));
