@@ -259,6 +259,10 @@ namespace com.siemens.hearing.arc.androidapp
         /// </summary>
         private void GotoNextScreen()
         {
+            // A lock or end-of-life screen opened over the splash keeps the front; the splash goes
+            // on when it is resumed again.
+            if (ARCApp.ActivityContext != this)
+                return;
             // The terms screen takes precedence over the chosen next screen until the terms are
             // accepted.
             if (!ConfigurationManager.Instance.IsTermsAccepted)

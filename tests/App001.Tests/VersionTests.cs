@@ -110,7 +110,8 @@ namespace App001.Tests
         [Fact]
         public void AlertShowsTheEndOfLifeScreenNoMoreOftenThanTheInterval()
         {
-            var device = Phone.Start(Phone.NewDataDir());
+            var dir = Phone.NewDataDir();
+            var device = Phone.Start(dir);
             device.Run("tap btnAgreeAppInfo");
             Answer(false, true, 1);
 
@@ -125,6 +126,13 @@ namespace App001.Tests
             device.Run("back");
             Assert.StartsWith("[SetupBrandSelection]", device.Run("back"));
             Assert.StartsWith("[SetupBrandSelection]", device.Run("home", "return"));
+
+            // Due at a cold start (as never shown): the screen opens over the splash and stays until Later.
+            using (var db = MoreTests.Database(dir))
+                db.Execute("update ApplicationConfiguration set LastShownDateTime = '0001-01-01T00:00:00.000'");
+            device = Phone.Start(dir);
+            Assert.StartsWith("[EndOfLifeActivity]", device.Run("show"));
+            Assert.StartsWith("[SetupBrandSelection]", device.Run("tap Button_RemindMeLater"));
         }
 
         [Fact]
@@ -164,6 +172,9 @@ namespace App001.Tests
             var screen = device.Run(Link);
             Assert.StartsWith("[SplashActivity]", screen);
             Assert.Contains("Button \"Settings\"", screen);
+            Assert.Contains("external: android.settings.APPLICATION_DETAILS_SETTINGS", device.Run("dialog Settings"));
+            // Back from the settings still denied: the alert asks again, and its return is handled too.
+            Assert.Contains("Button \"Settings\"", device.Run("back"));
             Assert.Contains("external: android.settings.APPLICATION_DETAILS_SETTINGS", device.Run("dialog Settings"));
             Assert.False(File.Exists(Path.Combine(dir, "sdcard", "Taltalin", "MigrationData.txt")));
 

@@ -201,6 +201,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                 else if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                 {
                     _hasAskedPermissionBefore = true;
+                    _storagePermissionMessage = mContext.GetString(Resource.String.setup_storage_permission_description);
                     ShowCustomPermissionAlert(_storagePermissionMessage);
                 }
             }
@@ -312,7 +313,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                         mContext.RequestPermissions(_permissionList, RequestId);
                         return;
                     }
-                    _contactPermissionMessage = mContext.GetString(Resource.String.scan_qr_permission_decription);
+                    _contactPermissionMessage = mContext.GetString(Resource.String.Contact_Permission_Message);
                     ShowCustomPermissionAlert(_contactPermissionMessage);
                 }
             }
@@ -471,8 +472,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         public void OnActivityMigrationResult(int requestCode, Result resultCode, Intent data)
         {
             _customDialog?.DismissDialog();
-            // Only the migration settings code is handled; the retry alert uses the general code,
-            // so the next return goes to the general handlers.
+            // Only the migration settings code is handled; the retry alert returns with it again.
             if (requestCode == REQUEST_APP_SETTINGS_FOR_DATAMIGRATION)
             {
                 if (_storagePermission != null && _storagePermission.Length >= 1 && mContext.CheckSelfPermission(_storagePermission[0]) == Permission.Granted)
@@ -481,7 +481,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                 }
                 else
                 {
-                    ShowCustomPermissionAlert(_storagePermissionMessage);
+                    ShowCustomPermissionAlertForMigration(_storagePermissionMessage);
                 }
             }
         }

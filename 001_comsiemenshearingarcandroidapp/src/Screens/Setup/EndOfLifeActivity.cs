@@ -57,6 +57,17 @@ namespace com.siemens.hearing.arc.androidapp.Screens.Setup
             InitializeUIFields();
         }
 
+        protected override void OnResume()
+        {
+            // HandleNavigation opened this screen and used up the alert's showing; run again from
+            // this screen's own resume it would find the alert not due and close it at once. As on
+            // the return from the background, the screen stays until one of its buttons is used.
+            var didBegin = VersionChecker.Instance.DidBeginServerBackendCheck;
+            VersionChecker.Instance.DidBeginServerBackendCheck = true;
+            base.OnResume();
+            VersionChecker.Instance.DidBeginServerBackendCheck = didBegin;
+        }
+
         public void InitializeUIFields()
         {
             InitializeToolbarForLockScreen(FindViewById<View>(Resource.Id.toolbarMain), ConfigurationManager.Instance.MessageTitle, false);
