@@ -136,7 +136,7 @@ namespace com.siemens.hearing.arc.androidapp
         {
             char[] delimiterChars = { ' ', ',', ':', ';' };
             string s = _editTextTo.Text.ToString();
-            string[] emails = s.Split(delimiterChars);
+            string[] emails = s.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
             return emails;
         }
         string GetEmailContent()

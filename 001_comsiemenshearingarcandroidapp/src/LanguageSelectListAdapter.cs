@@ -7,8 +7,8 @@ using Android.Widget;
 namespace com.siemens.hearing.arc.androidapp
 {
     /// <summary>
-    /// Single-choice list: each item is (text, tick drawable id, selected); the tick shows on the
-    /// selected row only.
+    /// Single-choice list: each item is (text, tick drawable id or value, selected); the tick shows
+    /// on the selected row only.
     /// </summary>
     public class LanguageSelectListAdapter : BaseAdapter<Tuple<string, int, bool>>
     {
@@ -57,7 +57,9 @@ namespace com.siemens.hearing.arc.androidapp
             text.Text = _items[position].Item1;
             text.Typeface = RCFontManager.Body;
             var tick = view.FindViewById<ImageView>(Resource.Id.imageViewListItemLanguageSelectCheck);
-            tick.SetImageResource(_items[position].Item2);
+            // A resource id carries its package in the top byte; the performance-level list keeps its
+            // levels in Item2 and shows the plain tick.
+            tick.SetImageResource(_items[position].Item2 >> 24 != 0 ? _items[position].Item2 : Resource.Drawable.tick_grey);
             tick.Visibility = _items[position].Item3 ? ViewStates.Visible : ViewStates.Invisible;
             return view;
         }

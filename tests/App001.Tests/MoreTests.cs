@@ -98,9 +98,9 @@ namespace App001.Tests
             Assert.StartsWith("[SetupFinish]", device.Run("item PerformanceLevelListView 0"));
 
             screen = device.Run("tap btn_setup_finish", "tap imgMoreMenu", "tap Advanced settings");
-            Assert.Matches("\"Pilot performance level 5\"\\s+ImageView #imageViewListItemLanguageSelectCheck", screen);
+            Assert.Matches("\"Pilot performance level 5\"\\s+ImageView #imageViewListItemLanguageSelectCheck src=tick_grey\n", screen);
             Assert.StartsWith("[MoreScreenActivity]", device.Run("item PerformanceLevelListView 1"));
-            Assert.Matches("\"Pilot performance level 7\"\\s+ImageView #imageViewListItemLanguageSelectCheck", device.Run("tap Advanced settings"));
+            Assert.Matches("\"Pilot performance level 7\"\\s+ImageView #imageViewListItemLanguageSelectCheck src=tick_grey\n", device.Run("tap Advanced settings"));
         }
 
         [Fact]
@@ -159,7 +159,7 @@ namespace App001.Tests
             Assert.Contains("#editTextSubject \"Contact us\"", screen);
             Assert.Contains("\\nDevice : Generic Android Host\\nOS version : Android 9\\nApp version : 1.0.0.0\\nUsage time : less than one day\\n", screen);
 
-            screen = device.Run("type editTextTo a@x.example;b@y.example", "tap btnSendEmail");
+            screen = device.Run("type editTextTo a@x.example; b@y.example", "tap btnSendEmail");
             Assert.Matches("external: android.intent.action.SEND type=message/rfc822 EMAIL=a@x.example,b@y.example SUBJECT=Contact us TEXT=Please .*App version : 1.0.0.0", screen);
         }
 
