@@ -1,5 +1,6 @@
 using Android.Graphics;
 using ARC.Mobile.CustomControls;
+using RememberMeLabel = ARC.Mobile.LoginLabel;
 using ARC.Mobile.Droid.PlatformSpecific.CustomRenderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
