@@ -203,16 +203,6 @@ namespace AndroidHost
 				return _device.Dialogs.LastOrDefault(d => d.Owner == null || d.Owner == _device.Top);
 		}
 
-		/// <summary>The window that takes the touch: the top dialog while one is open, else the activity.</summary>
-		IEnumerable<View> Windows()
-		{
-			var dialog = TopDialog();
-			if (dialog != null)
-				yield return dialog.Decor;
-			else if (_device.Top != null && !_device.InBackground)
-				yield return _device.Top.Decor;
-		}
-
 		static IEnumerable<View> Visible(View view)
 		{
 			if (view.Visibility != ViewStates.Visible)
@@ -234,8 +224,14 @@ namespace AndroidHost
 				?? views.FirstOrDefault(v => string.Equals(v.ContentDescription, target, StringComparison.OrdinalIgnoreCase));
 		}
 
-		View Find(string target) => Windows().Select(w => FindIn(w, target)).FirstOrDefault(v => v != null)
-			?? throw new HostError("no visible view " + target + (TopDialog() != null ? " in the dialog" : ""));
+		/// <summary>A view of the window that takes the touch: the top dialog while one is open, else the activity.</summary>
+		View Find(string target)
+		{
+			var dialog = TopDialog();
+			View window = dialog != null ? dialog.Decor : _device.Top != null && !_device.InBackground ? _device.Top.Decor : null;
+			return (window == null ? null : FindIn(window, target))
+				?? throw new HostError("no visible view " + target + (dialog != null ? " in the dialog" : ""));
+		}
 
 		T Find<T>(string target) where T : View => Find(target) as T ?? throw new HostError(target + " is no " + typeof(T).Name);
 
