@@ -65,7 +65,8 @@ namespace ARC.Core
 					// A non-empty queue means a worker is already draining it. After the worker
 					// dequeues the last command, it stays running through the tone and the pause,
 					// so this check skips starting a second one, and the worker picks the new
-					// command up on its next Dequeue.
+					// command up on its next Dequeue. A worker whose Dequeue found the queue empty
+					// has let go of the task (under this lock), so a new one starts.
 					if (_commandProcessorTask == null || _commandProcessorTask.IsCompleted)
 					{
 						_commandProcessorTask = Task.Factory.StartNew(ProcessQueue);
@@ -105,6 +106,11 @@ namespace ARC.Core
 					{
 						command = node.Value;
 					}
+				}
+				else
+				{
+					// The worker ends now; the next Enqueue starts another.
+					_commandProcessorTask = null;
 				}
 			}
 			return command;

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using ARC.Core;
 using Common.Core;
+using Common.Core.AppCenter;
 using Xunit;
 
 namespace Core.Tests
@@ -115,6 +117,12 @@ namespace Core.Tests
                 AcousticTone.GenerateControlTone((byte)CommandVolume.UCT_VOL_ABS_09, 0x13, p),
                 AcousticTone.GenerateControlTone((byte)CommandTinnitus.UCT_TIN_VOL_ABS_01, 0x13, p)
             }, played);
+        }
+
+        [Fact]
+        public void TrackerRefusesAnEventWithANullPropertyValue()
+        {
+            Assert.False(new AppCenterTracker().TrackEvents("UsageStatistics", new Dictionary<string, string> { { "StatisticsEnabled", null } }));
         }
     }
 }

@@ -109,9 +109,8 @@ namespace Common.Core.AppCenter
             
             if (eventProperties != null)
             {
-                // Any key or value of 125 or more characters rejects the whole event; a null key
-                // or value throws here.
-                if (eventProperties.Any(item => item.Key.Length >= 125 || item.Value.Length >= 125))
+                // Any key or value that is null or of 125 or more characters rejects the whole event.
+                if (eventProperties.Any(item => item.Key == null || item.Value == null || item.Key.Length >= 125 || item.Value.Length >= 125))
                 {
                     return false;
                 }
