@@ -186,10 +186,9 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         {
             if (requestCode == RequestId) //Storage Permission
             {
-                // Only the first result is read, so this assumes the read permission comes first
-                // and that the array is not empty; an empty array from a cancelled request would
-                // throw here.
-                if (grantResults[0] == Permission.Granted)
+                // Only the first result is read, so this assumes the read permission comes first;
+                // an empty array from a cancelled request counts as no grant.
+                if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                 {
                     AllPermissionGranted();
                     // Only the setup welcome screen is told to look for a channel again.
@@ -266,7 +265,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         {
             if (requestCode == RequestId) //Storage Permission
             {
-                if (grantResults[0] == Permission.Granted)
+                if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                 {
                     AllPermissionGranted();
                 }
@@ -325,7 +324,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             {
                 // A grant needs no action here; only a refusal that still allows a rationale leads
                 // to a retry.
-                if (grantResults[0] != Permission.Granted && permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
+                if (grantResults.Length >= 1 && grantResults[0] != Permission.Granted && permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                 {
                     _hasAskedPermissionBefore = true;
                     CheckContactPermission();
@@ -377,7 +376,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             _cameraPermissionMessage = mContext.GetString(Resource.String.scan_qr_camera_ask_permission);
             if (requestCode == RequestId)
             {
-                if (grantResults[0] != Permission.Granted)
+                if (grantResults.Length < 1 || grantResults[0] != Permission.Granted)
                 {
                     if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                     {
@@ -451,7 +450,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         {
             if (requestCode == StoragePermissionRequestId) //Storage Permission
             {
-                if (grantResults[0] == Permission.Granted)
+                if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                 {
                     PerformNavigation();
                 }
@@ -490,7 +489,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         {
             if (requestCode == RequestId) //Storage Permission
             {
-                if (grantResults[0] == Permission.Granted)
+                if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                 {
                     AllPermissionGranted();
                 }
