@@ -295,7 +295,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                     {
                         // Only the first grant result is read, which matches _permissionList[0],
                         // the permission every check method tests.
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                         {
                             AllPermissionGranted();
                         }
@@ -366,7 +366,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             {
                 case RequestId:
                     {
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                         {
                             AllPermissionGranted();
                             // Only SetupWelcome goes on to its own pairing-channel check after a
@@ -439,7 +439,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             {
                 case RequestId:
                     {
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                         {
                             AllPermissionGranted();
                         }
@@ -500,7 +500,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             switch (requestCode)
             {
                 case RequestId:
-                    if (grantResults[0] != Permission.Granted)
+                    if (grantResults.Length < 1 || grantResults[0] != Permission.Granted)
                     {
                         if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                         {
@@ -544,7 +544,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             switch (requestCode)
             {
                 case RequestId:
-                    if (grantResults[0] != Permission.Granted)
+                    if (grantResults.Length < 1 || grantResults[0] != Permission.Granted)
                     {
                         if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                         {
