@@ -286,8 +286,7 @@ ListRowSoundBalance._soundBalanceDialog = null;
 					{
 						DismissDialogBox(context);
 						Intent settingsIntent = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Uri.Parse("package:" + context.PackageName))
-						.AddCategory(Intent.CategoryDefault)
-						.SetFlags(ActivityFlags.NewTask);
+						.AddCategory(Intent.CategoryDefault);
 						((Activity)context).StartActivityForResult(settingsIntent, requestAppSettings);
 					}).SetMessage(permissionMessage).SetTitle(context.GetString(Resource.String.permission_dialogtitle));
 			alert.SetCancelable(false);

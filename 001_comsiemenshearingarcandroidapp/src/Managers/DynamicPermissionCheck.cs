@@ -265,7 +265,6 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                     // The "package:" URI makes the details screen open for this app rather than a
                     // generic list.
                     i.SetData(Android.Net.Uri.Parse("package:" + mContext.PackageName));
-                    i.AddFlags(ActivityFlags.NewTask);
                     // The result returns with REQUEST_APP_SETTINGS, which the On...ActivityResult
                     // handlers match to re-check the permission after the user leaves settings.
                     mContext.StartActivityForResult(i, REQUEST_APP_SETTINGS);
