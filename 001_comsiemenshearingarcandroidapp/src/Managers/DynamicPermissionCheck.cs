@@ -216,11 +216,11 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         public void CheckCameraPermission()
         {
             DismissDialog();
-                // This method has no API-level guard, so it relies on CheckSelfPermission being
-                // available on the running platform.
+                // Below API 23 the permission is granted at install time, so the scan starts at
+                // once without calling CheckSelfPermission.
                 var permission = _permissionList[0];
 
-                if (mContext.CheckSelfPermission(permission) != Permission.Granted)
+                if ((int)Build.VERSION.SdkInt >= 23 && mContext.CheckSelfPermission(permission) != Permission.Granted)
                 {
                     if (!(mContext.ShouldShowRequestPermissionRationale(permission)) && !_hasAskedPermissionBefore)
                     {
