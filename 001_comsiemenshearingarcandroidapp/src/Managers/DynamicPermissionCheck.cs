@@ -229,7 +229,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                     else
                     {
                         //custom alert, user have clicked 'Never ask again'
-                        _cameraPermissionMessage =_storagePermissionMessage = mContext.GetString(Resource.String.Camera_Permission_Message);
+                        _cameraPermissionMessage = mContext.GetString(Resource.String.Camera_Permission_Message);
                         ShowCustomPermissionAlert(_cameraPermissionMessage);
                     }
                 }
