@@ -320,6 +320,8 @@ ListRowSoundBalance._soundBalanceDialog = null;
 
 		public void ShowAlphaAlert(Context context)
 		{
+			DismissDialogBox(context);
+
 			AlertDialog.Builder alert = new AlertDialog.Builder(context)
 			.SetPositiveButton(context.GetString(Resource.String.alert_ok), delegate (object sender, DialogClickEventArgs args)
 			{
