@@ -52,11 +52,14 @@ namespace com.siemens.hearing.arc.androidapp
         }
 
         /// <summary>
-        /// Runs on every OnResume, so each return to this screen starts a fresh scanner. Being
-        /// async void, exceptions from Scan are not observed by the caller.
+        /// Runs on every OnResume, but starts one scanner only: closing it resumes this screen
+        /// while its result is still handled. Being async void, exceptions from Scan are not
+        /// observed by the caller.
         /// </summary>
         public async void StartBarcodeScan()
         {
+            if (_scanner != null)
+                return;
             // The scanner needs the application instance before construction, so this call must
             // stay ahead of creating the scanner.
             MobileBarcodeScanner.Initialize(ARCApp.AppInstance);
