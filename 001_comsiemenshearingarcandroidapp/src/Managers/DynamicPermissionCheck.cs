@@ -216,11 +216,11 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         public void CheckCameraPermission()
         {
             DismissDialog();
-                // This method has no API-level guard, so it relies on CheckSelfPermission being
-                // available on the running platform.
+                // Below API 23 the permission is granted at install time, so the scan starts at
+                // once without calling CheckSelfPermission.
                 var permission = _permissionList[0];
 
-                if (mContext.CheckSelfPermission(permission) != Permission.Granted)
+                if ((int)Build.VERSION.SdkInt >= 23 && mContext.CheckSelfPermission(permission) != Permission.Granted)
                 {
                     if (!(mContext.ShouldShowRequestPermissionRationale(permission)) && !_hasAskedPermissionBefore)
                     {
@@ -229,7 +229,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                     else
                     {
                         //custom alert, user have clicked 'Never ask again'
-                        _cameraPermissionMessage =_storagePermissionMessage = mContext.GetString(Resource.String.Camera_Permission_Message);
+                        _cameraPermissionMessage = mContext.GetString(Resource.String.Camera_Permission_Message);
                         ShowCustomPermissionAlert(_cameraPermissionMessage);
                     }
                 }
@@ -265,7 +265,6 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                     // The "package:" URI makes the details screen open for this app rather than a
                     // generic list.
                     i.SetData(Android.Net.Uri.Parse("package:" + mContext.PackageName));
-                    i.AddFlags(ActivityFlags.NewTask);
                     // The result returns with REQUEST_APP_SETTINGS, which the On...ActivityResult
                     // handlers match to re-check the permission after the user leaves settings.
                     mContext.StartActivityForResult(i, REQUEST_APP_SETTINGS);
@@ -295,7 +294,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                     {
                         // Only the first grant result is read, which matches _permissionList[0],
                         // the permission every check method tests.
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                         {
                             AllPermissionGranted();
                         }
@@ -366,7 +365,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             {
                 case RequestId:
                     {
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                         {
                             AllPermissionGranted();
                             // Only SetupWelcome goes on to its own pairing-channel check after a
@@ -439,7 +438,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             {
                 case RequestId:
                     {
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length >= 1 && grantResults[0] == Permission.Granted)
                         {
                             AllPermissionGranted();
                         }
@@ -500,7 +499,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             switch (requestCode)
             {
                 case RequestId:
-                    if (grantResults[0] != Permission.Granted)
+                    if (grantResults.Length < 1 || grantResults[0] != Permission.Granted)
                     {
                         if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                         {
@@ -544,7 +543,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             switch (requestCode)
             {
                 case RequestId:
-                    if (grantResults[0] != Permission.Granted)
+                    if (grantResults.Length < 1 || grantResults[0] != Permission.Granted)
                     {
                         if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
                         {
