@@ -70,7 +70,7 @@ namespace com.siemens.hearing.arc.androidapp
             // AutoFocus is requested before awaiting Scan, so focus starts as soon as the camera
             // view opens.
             _scanner.AutoFocus();
-            var result = await _scanner.Scan();
+            var result = await _scanner.Scan(_mobileBarcodeScanningOptions);
             // A null result means the scan was cancelled, for example with back, so the screen
             // closes instead of reporting a failure.
             if (result != null)

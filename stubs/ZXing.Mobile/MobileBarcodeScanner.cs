@@ -22,7 +22,7 @@ namespace ZXing.Mobile
 
 		public void Cancel() => _cancelled = true;
 
-		public Task<Result> Scan()
+		public Task<Result> Scan(MobileBarcodeScanningOptions options = null)
 		{
 			var device = Device.Current;
 			var picture = device.Setting("ARC_CAMERA_IMAGE", null);
@@ -35,7 +35,14 @@ namespace ZXing.Mobile
 				using (var stream = File.OpenRead(picture))
 					image = ImageResult.FromStream(stream, ColorComponents.RedGreenBlue);
 				var source = new RGBLuminanceSource(image.Data, image.Width, image.Height, RGBLuminanceSource.BitmapFormat.RGB24);
-				var result = new BarcodeReaderGeneric().Decode(source);
+				var reader = new BarcodeReaderGeneric();
+				if (options != null)
+				{
+					reader.AutoRotate = options.AutoRotate;
+					reader.Options.TryHarder = options.TryHarder;
+					reader.Options.TryInverted = options.TryInverted;
+				}
+				var result = reader.Decode(source);
 				return _cancelled ? null : result;
 			});
 		}
