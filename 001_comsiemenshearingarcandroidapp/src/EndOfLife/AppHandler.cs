@@ -23,7 +23,7 @@ namespace com.siemens.hearing.arc.androidapp.EndOfLife
 
         public AppHandler()
         {
-
+            InstalledAppListDictionary = new Dictionary<EnumBrandCode, object> { { EnumBrandCode.Siemens, new SiemensAppListCreator() } };
         }
 
         /// <summary>
@@ -36,6 +36,8 @@ namespace com.siemens.hearing.arc.androidapp.EndOfLife
             {
                 var uri = Uri.Parse(appURL);
                 var intent = new Intent(Intent.ActionView, uri);
+                // NewTask is required to start an activity from the application context.
+                intent.SetFlags(ActivityFlags.NewTask);
                 Application.Context.StartActivity(intent);
             }
             catch (ActivityNotFoundException e)
@@ -50,8 +52,7 @@ namespace com.siemens.hearing.arc.androidapp.EndOfLife
 
         public IList<ApplicationInfo> GetInstalledAppList(EnumBrandCode enumBrand)
         {
-            // Throws KeyNotFoundException when the brand has no entry; the dictionary is never
-            // filled in this class.
+            // Throws KeyNotFoundException when the brand has no entry; only Siemens has a list.
             var appListCreator = (IAppListCreator)InstalledAppListDictionary[enumBrand];
             var appInfoList = appListCreator.GetListedApps();
             appInfoList = appInfoList.Where(IsApplicationInstalled).ToList();
@@ -59,8 +60,8 @@ namespace com.siemens.hearing.arc.androidapp.EndOfLife
         }
 
         /// <summary>
-        /// An app missing from the device throws AppHandlerException rather than returning false,
-        /// so the Where filter above stops at the first missing app.
+        /// An app missing from the device returns false, so the Where filter above skips it; any
+        /// other failure throws AppHandlerException.
         /// </summary>
         public bool IsApplicationInstalled(ApplicationInfo applicationInfo)
         {
@@ -74,10 +75,9 @@ namespace com.siemens.hearing.arc.androidapp.EndOfLife
                 var appInformation = manager.GetPackageInfo(applicationInfo.PackageName, 0);
                 appInstalled = true;
             }
-            catch (PackageManager.NameNotFoundException e)
+            catch (PackageManager.NameNotFoundException)
             {
                 appInstalled = false;
-                throw new AppHandlerException("AppHandler Exception : Application is not installed", e);
             }
             catch (Exception e)
             {
