@@ -36,17 +36,10 @@ namespace com.siemens.hearing.arc.androidapp
             var textList = ApplicationUtils.GetAppInfoText();
 
             AddTextViewsToLinearLayout(textList, linearLayout);
-        }
 
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            var currentLanguange = ARC.Core.ConfigurationManager.Instance.Language;
             btnAgree = FindViewById<Button>(Resource.Id.btnAgreeAppInfo);
             btnAgree.Typeface = RCFontManager.Body;
-            // OnResume runs on every return to this screen and each run adds one more handler to
-            // the same button, so a single tap runs the agree steps once per resume.
+            // Added once here, not in OnResume, which runs on every return to this screen.
             btnAgree.Click += delegate
             {
                 // Stored in UTC so the first-launch time does not depend on the phone's time zone.
@@ -62,6 +55,13 @@ namespace com.siemens.hearing.arc.androidapp
                 // does not return to the terms.
                 Finish();
             };
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+
+            var currentLanguange = ARC.Core.ConfigurationManager.Instance.Language;
 
             OmnitureTracking.TrackPage("App Info");
         }
@@ -97,9 +97,8 @@ namespace com.siemens.hearing.arc.androidapp
                             textView.Typeface = RCFontManager.BodyBold;
                             break;
                         case EnumTextStyle.Title:
-                            // GetDimension returns pixels, and that value is then read back as
-                            // dip.
-                            textView.SetTextSize(ComplexUnitType.Dip, (int) this.Resources.GetDimension(Resource.Dimension.dp_title));
+                            // GetDimension returns pixels, so the size is set in pixels.
+                            textView.SetTextSize(ComplexUnitType.Px, (int) this.Resources.GetDimension(Resource.Dimension.dp_title));
                             textView.SetPadding(0, (int)this.Resources.GetDimension(Resource.Dimension.dp), 0, (int)this.Resources.GetDimension(Resource.Dimension.xs));
                             textView.Typeface = RCFontManager.BodyBold;
                             break;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 namespace App001.Tests
@@ -23,6 +24,16 @@ namespace App001.Tests
             Phone.Start(dir).Run("tap btnAgreeAppInfo");
 
             Assert.StartsWith("[SetupBrandSelection]", Phone.Start(dir).Run("show"));
+        }
+
+        [Fact]
+        public void AgreeingAfterLeavingAndReturningOpensBrandSelectionOnce()
+        {
+            // No network, so the return runs no version check.
+            var device = Phone.Start(Phone.NewDataDir(), new Dictionary<string, string> { ["ARC_NETWORK"] = "off" });
+
+            Assert.StartsWith("[SetupBrandSelection]", device.Run("home", "return", "tap btnAgreeAppInfo"));
+            Assert.StartsWith("[home screen]", device.Run("back"));
         }
     }
 }
