@@ -77,6 +77,7 @@ namespace com.siemens.hearing.arc.androidapp
             }
             else
             {
+                mContext = activityContext as HomeScreenActivity;
                 ProceedWithAppPermissionFlow();
             }
 

@@ -35,5 +35,18 @@ namespace App001.Tests
             Assert.StartsWith("[SetupBrandSelection]", device.Run("home", "return", "tap btnAgreeAppInfo"));
             Assert.StartsWith("[home screen]", device.Run("back"));
         }
+
+        [Fact]
+        public void HomeAfterTheRatingWasAnsweredStillAsksForStorage()
+        {
+            Phone.AtHome(1, out var dir);
+            // "No thanks" was chosen in an earlier run, so no rating popup comes.
+            using (var db = MoreTests.Database(dir))
+                db.Execute("UPDATE ApplicationConfiguration SET RateTheAppState = ?", 2);
+
+            var screen = Phone.Start(dir).Run("permission deny android.permission.READ_EXTERNAL_STORAGE", "tap imgMoreMenu", "back");
+            Assert.StartsWith("[HomeScreenActivity]", screen);
+            Assert.Contains("permission: android.permission.READ_EXTERNAL_STORAGE denied", screen);
+        }
     }
 }
