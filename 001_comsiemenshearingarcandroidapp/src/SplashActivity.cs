@@ -81,11 +81,15 @@ namespace com.siemens.hearing.arc.androidapp
             base.OnPostCreate(savedInstanceState);
 
             // Any link launch starts migration. The flag stops OnResume from moving to the next
-            // screen while migration runs.
+            // screen while migration runs; a launch without a link clears it.
             if (Intent.DataString != null)
             {
                 ARCApp.AppInstance.IsMigrationInProgress = true;
                 HandleDataMigration();
+            }
+            else
+            {
+                ARCApp.AppInstance.IsMigrationInProgress = false;
             }
         }
 

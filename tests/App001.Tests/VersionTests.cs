@@ -160,6 +160,8 @@ namespace App001.Tests
             screen = device.Run(Link);
             Assert.Contains("TextView #Text_Heading \"Data exported\"", screen);
             Assert.Matches("^[A-Za-z0-9+/]+=*;[A-Za-z0-9+/]+=*$", Exported(dir));
+            // Started again from the launcher, the app goes on past the splash.
+            Assert.StartsWith("[HomeScreenActivity]", device.Run("start SplashActivity"));
         }
 
         [Fact]
