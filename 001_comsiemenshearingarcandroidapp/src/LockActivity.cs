@@ -65,7 +65,7 @@ namespace com.siemens.hearing.arc.androidapp
         /// </summary>
         private void UpdateToolbar()
         {
-            if (string.Empty == ConfigurationManager.Instance.MessageTitle)
+            if (string.IsNullOrEmpty(ConfigurationManager.Instance.MessageTitle))
             {
                 var param = new RelativeLayout.LayoutParams(_lockScreenLinearLayout.LayoutParameters);
                 param.SetMargins(0, 0, 0, 0);

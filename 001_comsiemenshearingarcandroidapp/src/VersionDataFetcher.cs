@@ -25,8 +25,10 @@ namespace com.siemens.hearing.arc.androidapp
             {
                 string versionFileXMLContent = null;
 
-                WebClient webObject = new WebClient();
-                versionFileXMLContent = webObject.DownloadString(uri);
+                using (WebClient webObject = new WebClient())
+                {
+                    versionFileXMLContent = webObject.DownloadString(uri);
+                }
 
                 return versionFileXMLContent;
             }
