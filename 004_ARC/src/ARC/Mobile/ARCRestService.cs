@@ -125,10 +125,10 @@ namespace ARC.Mobile
                 // body on the next request.
                 await client.DeleteAsync(uri + "/" + NotificationGuidSingleton.Instance.NotificationGuid);
 
-                // No Method is set, so this request goes out as a GET. A relative uri makes the
-                // Uri constructor throw, which ends in the catch below.
+                // A relative uri makes the Uri constructor throw, which ends in the catch below.
                 var request = new HttpRequestMessage()
                 {
+                    Method = HttpMethod.Delete,
                     Content = new StringContent(JsonConvert.SerializeObject(new { token = NotificationGuidSingleton.Instance.NotificationGuid.ToString() }), Encoding.UTF8, "application/json"),
                     RequestUri = new Uri(uri)
                 };
@@ -161,13 +161,15 @@ namespace ARC.Mobile
 
         /// <summary>
         /// Central POST helper. On 401 it refreshes credentials once, copies the new token into the
-        /// header and retries. If the refresh fails it sends the user to login. Any exception shows
-        /// the no-internet alert and returns a synthetic 503.
+        /// header and retries with a new content of the same body, as the send may dispose the
+        /// first. If the refresh fails it sends the user to login. Any exception shows the
+        /// no-internet alert and returns a synthetic 503.
         /// </summary>
         private async Task<HttpResponseMessage> TryPostAsync(Uri uri, StringContent content)
         {
             try
             {
+                var body = await content.ReadAsStringAsync();
                 var response = await client.PostAsync(uri, content);
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
@@ -176,7 +178,7 @@ namespace ARC.Mobile
                         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", UserCredentialsSingleton.Instance.Token);
                         // This recursion ends only when the server stops returning 401 or
                         // CheckCredentialsAsync returns false.
-                        response = await TryPostAsync(uri, content);
+                        response = await TryPostAsync(uri, new StringContent(body, Encoding.UTF8, content.Headers.ContentType.MediaType));
                     }
                     else
                     {
