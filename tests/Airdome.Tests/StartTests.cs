@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using AndroidHost;
 using Xunit;
@@ -16,6 +17,24 @@ namespace Airdome.Tests
             Assert.Contains("  modal:\n    LoginPage \"Login\"\n", screen);
             Assert.Contains("CustomButton #LoginButton \"Submit\"", screen);
             Assert.DoesNotContain("crash:", screen);
+        }
+
+        [Fact]
+        public void StartWithTheServiceUnreachableShowsTheLoginPage()
+        {
+            var address = Environment.GetEnvironmentVariable("ARC_SERVICE_BASE_URI");
+            Environment.SetEnvironmentVariable("ARC_SERVICE_BASE_URI", "http://127.0.0.1:1/");
+            try
+            {
+                var screen = Server.Start().Run("show");
+
+                Assert.DoesNotContain("crash:", screen);
+                Assert.Contains("  modal:\n    LoginPage \"Login\"\n", screen);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ARC_SERVICE_BASE_URI", address);
+            }
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace ARC.Mobile
         {
             // Runs before anything else so the live-update address is in Config when the rest of
             // startup uses it. The call blocks the constructor until the server answers, and a
-            // failed connection throws out of it.
+            // failed connection keeps the default address.
             SetupSignalRAddress();
 
             AppResources.Culture = DependencyService.Get<ILocalize>().GetCurrentCultureInfo();
@@ -45,7 +45,16 @@ namespace ARC.Mobile
             };
 
             // Both waits block the calling thread; this method has no async path.
-            var test = client.GetAsync(new System.Uri(client.BaseAddress, "api/signal")).GetAwaiter().GetResult();
+            HttpResponseMessage test;
+            try
+            {
+                test = client.GetAsync(new System.Uri(client.BaseAddress, "api/signal")).GetAwaiter().GetResult();
+            }
+            catch (System.Exception)
+            {
+                // No network or an unreachable service keeps the default SignalRConnString.
+                return;
+            }
 
             if (test.IsSuccessStatusCode)
             {
