@@ -298,6 +298,20 @@ namespace Airdome.Tests
         }
 
         [Fact]
+        public void UnauthorizedCallAfterTheAutomaticLoginIsRetried()
+        {
+            var dir = Server.NewDataDir();
+            Server.LoggedIn(dir);
+            var app = Server.Start(dir);
+            gate.Next["api/AirdomeListItem"] = HttpStatusCode.Unauthorized;
+
+            var retried = app.Run("item SynolinListView refresh");
+
+            Assert.Contains("Label \"North Hall\"", retried);
+            Assert.DoesNotContain("modal:", retried);
+        }
+
+        [Fact]
         public void ListKeepsItsRowsWhenTheServerIsUnavailableOrRefuses()
         {
             var app = Server.LoggedIn();

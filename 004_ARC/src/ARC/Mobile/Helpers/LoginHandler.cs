@@ -58,8 +58,12 @@ namespace ARC.Mobile.Helpers
             // Both username and password must be present.
             if(!string.IsNullOrEmpty(UserCredentialsSingleton.UserName) && !string.IsNullOrEmpty(UserCredentialsSingleton.Password))
             {
-                // Only the success flag is returned; the response token is not stored here.
-                return (await ARCRestService.Instance.LoginAsync(UserCredentialsSingleton.UserName, UserCredentialsSingleton.Password)).Item1;
+                // The token is kept in memory, as after an interactive login; only the success flag
+                // is returned.
+                var response = await ARCRestService.Instance.LoginAsync(UserCredentialsSingleton.UserName, UserCredentialsSingleton.Password);
+                if (response.Item1)
+                    UserCredentialsSingleton.Instance.Token = response.Item3.access_token;
+                return response.Item1;
             }
             else
             {
