@@ -328,6 +328,18 @@ namespace Airdome.Tests
         }
 
         [Fact]
+        public void RefusedSettingsCanBeSentAgain()
+        {
+            var app = RequestTests.Open("North Hall", "Settings", out _);
+            gate.Next["api/PostSettings"] = HttpStatusCode.BadRequest;
+            Assert.Contains("TextView \"Are you sure you haven't changed anything?", app.Run("tap Update"));
+            Assert.Contains("#submitButton \"Update\"\n", app.Run("dialog Dismiss"));
+
+            Assert.Contains("#submitButton \"Please wait for previous request to finish\"", app.Run("tap Update"));
+            Server.Shows(app, "TextView \"Request successful\"");
+        }
+
+        [Fact]
         public void ForcedStatusThatFailsIsReportedWithoutTheCentralLoginAlert()
         {
             var app = Server.LoggedIn();

@@ -143,11 +143,12 @@ namespace ARC.Mobile.Pages
 			// Pressure mode uses the picker index as it stands, unlike temperature mode.
 			settings.PressureMode = list?.FirstOrDefault(w => w.Identifier == "PressureMode")?.Element is CustomPicker pressurePicker ? pressurePicker.SelectedIndex : default(int);
 
-			// Check if post succeeded
+			// Check if post succeeded; the alert goes through the main page, as this page itself is
+			// never shown, and the unlock lets the user send again.
 			if (!await ARCRestService.Instance.PostSettingAsync(settings))
 			{
-				await DisplayAlert(AppResources.Error, AppResources.SettingsNopeMessage, AppResources.Dismiss);
-				HideLoading();
+				await Application.Current.MainPage.DisplayAlert(AppResources.Error, AppResources.SettingsNopeMessage, AppResources.Dismiss);
+				await Unlock();
 				return;
 			}
 
