@@ -340,6 +340,21 @@ namespace Airdome.Tests
         }
 
         [Fact]
+        public void NotificationsKeepTheirRowsWhenTheNextPageFails()
+        {
+            var app = Server.LoggedIn();
+            app.Run("item SynolinListView 0");
+            app.Run("menu up");
+            app.Run("tap Notifications");
+            gate.Next["api/Notification"] = HttpStatusCode.ServiceUnavailable;
+
+            var failed = app.Run("item notificationsListView end");
+
+            Assert.DoesNotContain("crash:", failed);
+            Assert.Contains("ViewCell (row 14)", failed);
+        }
+
+        [Fact]
         public void ForcedStatusThatFailsIsReportedWithoutTheCentralLoginAlert()
         {
             var app = Server.LoggedIn();

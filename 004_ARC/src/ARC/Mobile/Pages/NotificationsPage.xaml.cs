@@ -102,14 +102,16 @@ namespace ARC.Mobile.Pages
 
         /// <summary>
         /// Appends the next page, asking for additionalNumberOfNotifs items that start at offset
-        /// index. With 15 items loaded, index is 15, so items 15 to 19 are requested.
+        /// index. With 15 items loaded, index is 15, so items 15 to 19 are requested. A failed
+        /// fetch (null) adds nothing, nor does one whose page another fetch has already appended.
         /// </summary>
         private async Task LoadMoreNotifications(int index)
         {
             var notifs = await ARCRestService.Instance.GetNotificationsAsync(PageHandler.Instance.Root.AirdomeID,
                                                                              additionalNumberOfNotifs, index);
-            foreach (var n in notifs)
-                this.notifications.Add(n);
+            if (notifs != null && this.notifications.Count == index)
+                foreach (var n in notifs)
+                    this.notifications.Add(n);
         }
 
         private void ShowLoading()
