@@ -53,13 +53,13 @@ namespace ARC.Mobile
 		private string text;
 
 		/// <summary>
-		/// Setting Text pushes it into the entry, but typing in the entry does not update this
-		/// field.
+		/// Setting Text pushes it into the entry; reading it gives what the entry holds, typed
+		/// input included.
 		/// </summary>
 		public string Text {
 			get
 			{
-				return text;
+				return entry.Text;
 			}
 
 			set
@@ -72,11 +72,10 @@ namespace ARC.Mobile
 
 		public FloatingEntry ()
 		{
-			// The entry sits in column 1, which is only 5 units wide, while the image fills column
-			// 0.
+			// The entry sits in column 1, five times as wide as the image's column 0.
 			ColumnDefinitions = new ColumnDefinitionCollection {
 				new ColumnDefinition (),
-				new ColumnDefinition{Width = new GridLength(5, GridUnitType.Absolute) }
+				new ColumnDefinition{Width = new GridLength(5, GridUnitType.Star) }
 			};
 
 
