@@ -11,6 +11,7 @@ namespace ARC.Mobile
 		/// </summary>
 		public Page1()
 		{
+			InitializeComponent();
 		}
 	}
 }

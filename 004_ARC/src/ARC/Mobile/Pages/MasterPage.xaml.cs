@@ -64,15 +64,15 @@ namespace ARC.Mobile.Pages
             {
                 await cachedLightingPage.Unlock();
             }
-            // hasAlert stops a second alert from stacking while one is open; no alert is shown if
-            // neither the settings nor the lighting page has been opened yet.
+            // hasAlert stops a second alert from stacking while one is open or posted; no alert is
+            // shown if neither the settings nor the lighting page has been opened yet.
             if (!hasAlert && (cachedSettingsPage != null || cachedLightingPage != null))
             {   
+                hasAlert = true;
                 // The alert is posted to the main thread because this method can be awaited from a
                 // non-UI thread.
                 Device.BeginInvokeOnMainThread(async () => 
                     {
-                        hasAlert = true;
                         await DisplayAlert(AppResources.RequestDone, success ? AppResources.RequestSuccessful : AppResources.RequestFailed, AppResources.Dismiss);
                         hasAlert = false;
                     });

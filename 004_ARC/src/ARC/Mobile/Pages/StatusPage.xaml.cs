@@ -114,8 +114,9 @@ namespace ARC.Mobile.Pages
 
 			lastContactLabel.Text = status.Timestamp.ToString(culture);
 
-			// A missing reading hides its whole row. Rows are never made visible again here, so a
-			// later reading with a value still stays hidden.
+			// A missing reading hides its whole row; each reading shows the rows again first, so a
+			// later reading with a value is shown.
+			inputTempStack.IsVisible = outsideTempStack.IsVisible = insideTempStack.IsVisible = windSpeedStack.IsVisible = true;
 			if (status.TemperatureInput.HasValue)
 				inputTemperatureLabel.Text = status.TemperatureInput + degreesCelius;
 			else
