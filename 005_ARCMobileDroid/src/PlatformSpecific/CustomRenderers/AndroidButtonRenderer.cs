@@ -19,11 +19,11 @@ namespace ARC.Mobile.Droid.PlatformSpecific.CustomRenderers
         {
             base.OnElementPropertyChanged(sender, e);
 
-            if (e.PropertyName == nameof(Button.BackgroundColor) && Control != null)
+            if (e.PropertyName == nameof(Button.BackgroundColor) && Control?.Background is GradientDrawable)
             {
-                // Relies on Background still being the GradientDrawable set in OnElementChanged.
-                // Fill and stroke are updated together so the border keeps matching the new
-                // colour.
+                // Only while Background is still the GradientDrawable set in OnElementChanged; a
+                // drawable the base renderer swapped in already takes the new colour. Fill and
+                // stroke are updated together so the border keeps matching the new colour.
                 var border = Control.Background as GradientDrawable;
                 border.SetColor((sender as Button).BackgroundColor.ToAndroid());
                 border.SetStroke(3, (sender as Button).BackgroundColor.ToAndroid());

@@ -15,8 +15,8 @@ namespace ARC.Mobile.Droid.PlatformSpecific.CustomRenderers
     public class AndroidGraphPageRenderer : PageRenderer
     {
         /// <summary>
-        /// Each draw flips the request: from unspecified to landscape, and from anything else back
-        /// to unspecified.
+        /// A draw turns an unspecified request into landscape and any other but a landscape one
+        /// into unspecified, so a landscape request stays however often the page is drawn.
         /// </summary>
         public override void Draw(Canvas canvas)
         {
@@ -25,7 +25,7 @@ namespace ARC.Mobile.Droid.PlatformSpecific.CustomRenderers
 
             if (activity.RequestedOrientation == ScreenOrientation.Unspecified)
                 activity.RequestedOrientation = ScreenOrientation.Landscape;
-            else
+            else if (activity.RequestedOrientation != ScreenOrientation.Landscape && activity.RequestedOrientation != ScreenOrientation.SensorLandscape)
                 activity.RequestedOrientation = ScreenOrientation.Unspecified;
             
             base.Draw(canvas);

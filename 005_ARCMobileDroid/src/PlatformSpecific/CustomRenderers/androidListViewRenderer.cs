@@ -16,6 +16,9 @@ namespace ARC.Mobile.Droid.PlatformSpecific.CustomRenderers
         {
             base.OnElementChanged(e);
 
+            if (e.OldElement != null)
+                e.OldElement.ItemSelected -= NewElement_ItemSelected;
+
             if (e.NewElement != null && Control != null)
             {
                 // Only lists tagged noSelect change: the selector becomes transparent and each
