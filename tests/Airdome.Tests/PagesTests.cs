@@ -298,6 +298,20 @@ namespace Airdome.Tests
         }
 
         [Fact]
+        public void UnauthorizedCallAfterTheAutomaticLoginIsRetried()
+        {
+            var dir = Server.NewDataDir();
+            Server.LoggedIn(dir);
+            var app = Server.Start(dir);
+            gate.Next["api/AirdomeListItem"] = HttpStatusCode.Unauthorized;
+
+            var retried = app.Run("item SynolinListView refresh");
+
+            Assert.Contains("Label \"North Hall\"", retried);
+            Assert.DoesNotContain("modal:", retried);
+        }
+
+        [Fact]
         public void ListKeepsItsRowsWhenTheServerIsUnavailableOrRefuses()
         {
             var app = Server.LoggedIn();
@@ -311,6 +325,33 @@ namespace Airdome.Tests
 
             Assert.Contains("Label \"North Hall\"", refused);
             Assert.Contains("TextView \"Airdome has settings forced by central login. (CAT3)", refused);
+        }
+
+        [Fact]
+        public void RefusedSettingsCanBeSentAgain()
+        {
+            var app = RequestTests.Open("North Hall", "Settings", out _);
+            gate.Next["api/PostSettings"] = HttpStatusCode.BadRequest;
+            Assert.Contains("TextView \"Are you sure you haven't changed anything?", app.Run("tap Update"));
+            Assert.Contains("#submitButton \"Update\"\n", app.Run("dialog Dismiss"));
+
+            Assert.Contains("#submitButton \"Please wait for previous request to finish\"", app.Run("tap Update"));
+            Server.Shows(app, "TextView \"Request successful\"");
+        }
+
+        [Fact]
+        public void NotificationsKeepTheirRowsWhenTheNextPageFails()
+        {
+            var app = Server.LoggedIn();
+            app.Run("item SynolinListView 0");
+            app.Run("menu up");
+            app.Run("tap Notifications");
+            gate.Next["api/Notification"] = HttpStatusCode.ServiceUnavailable;
+
+            var failed = app.Run("item notificationsListView end");
+
+            Assert.DoesNotContain("crash:", failed);
+            Assert.Contains("ViewCell (row 14)", failed);
         }
 
         [Fact]
