@@ -36,8 +36,8 @@ namespace com.siemens.hearing.arc.androidapp
         Context _context;
 
         /// <summary>
-        /// Static, and a new instance on every OnCreate; a callback posted on an earlier instance's
-        /// handler is not removed by SetTimer on the new one.
+        /// Static, and a new instance on every OnCreate; OnCreate removes the callback posted on an
+        /// earlier instance's handler before replacing it.
         /// </summary>
         private static Handler _imageResetHandler;
 
@@ -69,9 +69,12 @@ namespace com.siemens.hearing.arc.androidapp
 
             ResolveContainerObjects();
 
+            _imageResetHandler?.RemoveCallbacksAndMessages(null);
             // The handler runs on the main looper because its callbacks change views.
             _imageResetHandler = new Handler(MainLooper);
             _context = this;
+            InitImageButtons();
+            InitControllers();
         }
 
         protected override void OnResume()
@@ -81,8 +84,6 @@ namespace com.siemens.hearing.arc.androidapp
             OmnitureTracking.TrackPage(Constants.SpatialConfiguratorPage);
 
             InitMainUI();
-            InitImageButtons();
-            InitControllers();
 
             // This overrides the fixed "Default" description that InitMainUI sets, using the
             // stored image state.
@@ -151,6 +152,7 @@ namespace com.siemens.hearing.arc.androidapp
                 else
                 {
                     imageStateToSetOnMainUI = Resource.Drawable.hearfit_default;
+                    ResetImageReference();
                 }
             }
             _imageViewSpatialConfigurator.SetImageResource(imageStateToSetOnMainUI);
@@ -221,8 +223,8 @@ namespace com.siemens.hearing.arc.androidapp
             switch (e.Event.Action)
             {
                 case MotionEventActions.Down:
-                    // When a headset is connected, the command is not sent and no image changes.
-                    // Up still arms a timer with this button's image.
+                    // When a headset is connected, the command is not sent and no image changes,
+                    // and Up arms no timer.
                     if (IsHeadsetConnected())
                     {
                         ShowHeadsetAlert();
@@ -238,7 +240,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_front_09, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_front_09, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     break;
                 case MotionEventActions.Move:
                     break;
@@ -279,7 +282,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_right, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_right, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     break;
                 case MotionEventActions.Move:
                     break;
@@ -317,7 +321,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_left, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_left, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     break;
                 case MotionEventActions.Move:
                     break;
@@ -345,7 +350,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_auto, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_auto, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     break;
                 case MotionEventActions.Move:
                     break;
@@ -374,7 +380,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_rear, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_rear, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     break;
                 case MotionEventActions.Move:
                     break;
@@ -404,7 +411,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_front_01, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_front_01, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     _imageButtonFront01.Pressed = false;
                     break;
                 case MotionEventActions.Move:
@@ -434,7 +442,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_front_04, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_front_04, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     _imageButtonFront04.Pressed = false;
                     break;
                 case MotionEventActions.Move:
@@ -464,7 +473,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_front_06, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_front_06, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     _imageButtonFront06.Pressed = false;
                     break;
                 case MotionEventActions.Move:
@@ -494,7 +504,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_front_09, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_front_09, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     _imageButtonFront09.Pressed = false;
                     break;
                 case MotionEventActions.Move:
@@ -524,7 +535,8 @@ namespace com.siemens.hearing.arc.androidapp
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    SetTimer(Resource.Drawable.hearfit_front_11, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
+                    if (!IsHeadsetConnected())
+                        SetTimer(Resource.Drawable.hearfit_front_11, SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS);
                     _imageButtonFront11.Pressed = false;
                     break;
                 case MotionEventActions.Move:
@@ -566,11 +578,13 @@ namespace com.siemens.hearing.arc.androidapp
         /// <summary>
         /// Saves the start time and the image so the countdown can continue after the screen is
         /// left. Any pending reset is cancelled first, so only the latest selection is ever reset.
+        /// A resume passes the time left and keeps the saved start time.
         /// </summary>
         private void SetTimer(int resImage, long delayMillis)
         {
 
-            SaveCurrentTimeInSharedPrefs();
+            if (delayMillis == SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS)
+                SaveCurrentTimeInSharedPrefs();
             SaveImageReference(resImage);
             _imageResetHandler.RemoveCallbacksAndMessages(null);
             // The image is captured, so the fade shows the image chosen at this moment, not any

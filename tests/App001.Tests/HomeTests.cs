@@ -135,6 +135,17 @@ namespace App001.Tests
             xml.Save(prefs);
             Assert.Contains("src=hearfit_default", device.Run("back", "tap layout_spatial_configurator"));
         }
+
+        [Fact]
+        public void SpatialDirectionSendsOnceAfterAResumeAndATouchWithAHeadsetKeepsTheDirection()
+        {
+            var device = Phone.AtHomeFromQr("qr-home.png", out var dir);
+
+            var screen = device.Run("tap layout_spatial_configurator", "start HelpActivity", "back", "tap imageButtonLoudLeft");
+            Tones.AssertSent(screen, Tones.Control(dir, Commands.MaxPerfLeft));
+            device.Run("headset on", "tap imageButtonLoudRear", "dialog OK", "headset off");
+            Assert.Contains("src=hearfit_left", device.Run("back", "tap layout_spatial_configurator"));
+        }
     }
 
     /// <summary>
