@@ -24,11 +24,13 @@ namespace com.siemens.hearing.arc.androidapp
         CustomDialog _customDialog;
         /// <summary>
         /// Clears every existing tone-played handler before adding its own, so only the most
-        /// recently built balance row receives TonePlayed.
+        /// recently built balance row receives TonePlayed. The shared dialog of an earlier row is
+        /// dropped, as it belongs to an earlier screen.
         /// </summary>
         public ListRowSoundBalance(Activity context)
         {
             _context = context;
+            _soundBalanceDialog = null;
 
             ResolveContainerObjects();
 
@@ -55,14 +57,11 @@ namespace com.siemens.hearing.arc.androidapp
             // list size throws.
             selectedProgram = programs[ConfigurationManager.Instance.ActiveProgramNo - 1];
 
-            // The seek bar is bound once, on the first view. The unsubscribe before subscribing
+            // The seek bar is bound on every view given. The unsubscribe before subscribing
             // keeps the handler from being added twice.
-            if (_seekBarSoundBalance == null)
-            {
-                _seekBarSoundBalance = view.FindViewById<SeekBar>(Resource.Id.seekbar_soundbalance);
-                _seekBarSoundBalance.StopTrackingTouch -= SeekBarSoundBalanceStopTrackingTouch;
-                _seekBarSoundBalance.StopTrackingTouch += SeekBarSoundBalanceStopTrackingTouch;
-            }
+            _seekBarSoundBalance = view.FindViewById<SeekBar>(Resource.Id.seekbar_soundbalance);
+            _seekBarSoundBalance.StopTrackingTouch -= SeekBarSoundBalanceStopTrackingTouch;
+            _seekBarSoundBalance.StopTrackingTouch += SeekBarSoundBalanceStopTrackingTouch;
             TextView _textViewSoundBalanceLeftText = view.FindViewById<TextView>(Resource.Id.textview_leftTitle);
             _textViewSoundBalanceLeftText.Text = _context.Resources.GetString(Resource.String.NewSoundBalanceLState);
             _textViewSoundBalanceLeftText.Typeface = RCFontManager.Body;

@@ -44,6 +44,8 @@ namespace App001.Tests
             screen = device.Run("seek seekbar_soundbalance 3");
             Assert.Contains("#btnOK", screen);
             Tones.AssertSent(screen, Tones.Control(dir, 43));
+            // Closed with back, the alert shows again on a More screen opened later.
+            Assert.Contains("#btnOK", device.Run("back", "back", "tap imgMoreMenu", "seek seekbar_soundbalance 3"));
             device.Run("dialog btnOK");
             screen = device.Run("seek seekbar_soundbalance 9");
             Assert.DoesNotContain("dialog:", screen);
