@@ -31,21 +31,23 @@ namespace com.siemens.hearing.arc.androidapp
         /// <returns></returns>
         public View GetView(View convertView)
         {
-            // The texts are filled only when the view is first inflated, so a recycled convertView
-            // keeps the text of the row it came from.
+            // The texts are filled on every call, so a recycled convertView shows this row.
             if (convertView == null)
             {
                 convertView = _context.LayoutInflater.Inflate(Resource.Layout.DeveloperListRow, null);
-                convertView.FindViewById<TextView>(Resource.Id.textview_item_title).Text = _listItem.ItemText;
-                convertView.FindViewById<TextView>(Resource.Id.textview_item_title).Typeface = RCFontManager.Body;
-                // With no right text, the value field keeps whatever the layout provides.
-                if (_listItem.RightText != null)
-                {
-                    convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = _listItem.RightText;
-                }
-                convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Typeface = RCFontManager.Body;
-                return convertView;
             }
+            convertView.FindViewById<TextView>(Resource.Id.textview_item_title).Text = _listItem.ItemText;
+            convertView.FindViewById<TextView>(Resource.Id.textview_item_title).Typeface = RCFontManager.Body;
+            // With no right text, the value field is emptied.
+            if (_listItem.RightText != null)
+            {
+                convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = _listItem.RightText;
+            }
+            else
+            {
+                convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = null;
+            }
+            convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Typeface = RCFontManager.Body;
             return convertView;
         }
 

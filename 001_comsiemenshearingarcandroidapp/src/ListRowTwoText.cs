@@ -38,13 +38,17 @@ namespace com.siemens.hearing.arc.androidapp
             _textViewLeftText.Text = _listItem.ItemText;
             _textViewLeftText.Typeface = RCFontManager.Body;
 
-            // Without right text the value view is not touched, so a recycled view can still show
-            // an earlier row's value.
+            // Without right text the value view is emptied, so a recycled view shows no earlier
+            // row's value.
             if (_listItem.RightText != null)
             {
                 _textViewRightText = convertView.FindViewById<TextView>(Resource.Id.textview_item_value);
                 _textViewRightText.Text = _listItem.RightText;
                 _textViewRightText.Typeface = RCFontManager.Body;
+            }
+            else
+            {
+                convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = null;
             }
 
             return convertView;
