@@ -61,8 +61,8 @@ namespace com.siemens.hearing.arc.androidapp
                 // native resources are freed.
                 _audioTrack.MarkerReached += (sender, e) =>
                 {
-                    _audioTrack.Release();
-                    _audioTrack.Dispose();
+                    e.Track.Release();
+                    e.Track.Dispose();
                     releaseCount++;
                     if (TonePlayed != null)
                     {
@@ -76,12 +76,17 @@ namespace com.siemens.hearing.arc.androidapp
 
                 // In Stream mode the whole buffer is written before Play is called.
                 _audioTrack.Write(tone, 0, tone.Length);
-                // An uninitialized track is never played and its marker never fires, so
-                // releaseCount falls behind playCount.
+                // An uninitialized track is never played and its marker never fires, so it is
+                // released here.
                 if (_audioTrack.State != Android.Media.AudioTrackState.Uninitialized)
                 {
                     _audioTrack.Play();
                     playCount++;
+                }
+                else
+                {
+                    _audioTrack.Release();
+                    _audioTrack.Dispose();
                 }
                 _appCenterTracker.TrackEvents("play : " + playCount + " - release : " + releaseCount);
             }
