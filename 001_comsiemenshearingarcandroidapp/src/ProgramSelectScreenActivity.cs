@@ -472,10 +472,12 @@ namespace com.siemens.hearing.arc.androidapp
             {
                 HIProgram program = _programList[i];
 
-                // Rows with no hearing-program coding are skipped in automatic setup; their row
-                // keeps its previous text.
+                // Rows with no hearing-program coding keep their previous text in automatic setup;
+                // only edit mode is left on them.
                 if ((ConfigurationManager.Instance.SetupType == SetupType.WithoutManualSelection) && (program.CodingHpNames == 0))
                 {
+                    _programLayoutList[i].FindViewById<TextView>(Resource.Id.ProgramSelectTextView).Visibility = ViewStates.Visible;
+                    _programLayoutList[i].FindViewById<EditText>(Resource.Id.ProgramSelectEditText).Visibility = ViewStates.Invisible;
                     continue;
                 }
                 View view = _programLayoutList[i];

@@ -106,6 +106,7 @@ namespace com.siemens.hearing.arc.androidapp
                         else
                         {
                             setupTinnitusSelectedImageView.Visibility = ViewStates.Invisible;
+                            programNumberLayout.Selected = false;
                             // When the last mark is cleared, Continue is disabled and "not known"
                             // is enabled again.
                             if (ARCApp.AppInstance.SetupTinitusNumber.Count <= 0)
