@@ -175,6 +175,8 @@ namespace com.siemens.hearing.arc.androidapp.Managers
                 }
                 else
                 {
+                    // A grant from the prompt or the settings saves the address too.
+                    isSavePairingAddress = true;
                     if (!(mContext.ShouldShowRequestPermissionRationale(permission)) && !_hasAskedPermissionBefore)
                     {
                        mContext.RequestPermissions(_permissionList, RequestId);
