@@ -39,14 +39,7 @@ namespace com.siemens.hearing.arc.androidapp
             convertView.FindViewById<TextView>(Resource.Id.textview_item_title).Text = _listItem.ItemText;
             convertView.FindViewById<TextView>(Resource.Id.textview_item_title).Typeface = RCFontManager.Body;
             // With no right text, the value field is emptied.
-            if (_listItem.RightText != null)
-            {
-                convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = _listItem.RightText;
-            }
-            else
-            {
-                convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = null;
-            }
+            convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Text = _listItem.RightText;
             convertView.FindViewById<TextView>(Resource.Id.textview_item_value).Typeface = RCFontManager.Body;
             return convertView;
         }
