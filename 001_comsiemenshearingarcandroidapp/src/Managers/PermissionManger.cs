@@ -295,8 +295,8 @@ namespace com.siemens.hearing.arc.androidapp.Managers
         }
 
         /// <summary>
-        /// Despite its name, this checks the storage permission list with a message about scanning
-        /// the code.
+        /// Checks the first entry of the list the caller set (the accounts permission on the contact
+        /// screen) and shows the contact permission message when it is missing.
         /// </summary>
         public void CheckContactPermission()
         {
