@@ -66,13 +66,11 @@ namespace Common.Core
 
         public void Log(LogLevel logLevel, string message)
 		{
-			var logMessage = message;
-			WriteToConsole(logMessage);
+			WriteToConsole(message);
 		}
 
         public void Log(LogLevel logLevel, string message, Exception exception)
 		{
-			var logMessage = message;
             // Only Error and Warning reach the crash service; Log-level entries are dropped.
             if (LogLevel.Error == logLevel)
 			{
@@ -82,7 +80,7 @@ namespace Common.Core
 			{
                 Insights.Report(exception, _keyValuePairs, Insights.Severity.Warning);
 			}
-			WriteToConsole(logMessage);
+			WriteToConsole(message);
 		}
 
     }
