@@ -20,8 +20,7 @@ namespace ARC.Core
         }
 
         public static HIProgram GetProgram(int id) {
-            var sound = ARCDatabase.Instance.GetHIProgram(id);
-            return sound;
+            return ARCDatabase.Instance.GetHIProgram(id);
         }
 
         public static IEnumerable<HIProgram> GetPrograms() {

@@ -157,8 +157,7 @@ namespace ARC.Core
         {
             var configurationManager = new QrCodeConfigManager();
 
-            var parsedQrData = configurationManager.TransformStringToAppConfig(qrString);
-            return parsedQrData;
+            return configurationManager.TransformStringToAppConfig(qrString);
         }
 
         private IList<SmartRelayConfig> ExtractSmartRelayConfig(IList<AppSmartRelayConfigDto> parsedQrData)
