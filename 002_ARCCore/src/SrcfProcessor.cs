@@ -71,7 +71,7 @@ namespace ARC.Core
                     // database brand is Evvidor. Then Evvidor, Amore and Evvidor_Tek are
                     // allowed, and Midanex is allowed only when ConnexsubBrands is also Evvidor.
                     // Every other mismatch throws BrandMismatchException.
-                    if (!((EnumBrandCode)ARCDatabase.Brand == (EnumBrandCode)srcfData.BrandCode))
+                    if (!(ARCDatabase.Brand == (EnumBrandCode)srcfData.BrandCode))
                     {
                         if (EnumBrandCode.Evvidor == ARCDatabase.Brand)
                         {
