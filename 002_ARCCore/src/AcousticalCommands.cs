@@ -19,12 +19,12 @@ namespace ARC.Core
 
         public static void CreateGoToCommand(byte pairingaddress)
         {
-            UCT_STBY_GOTO = AcousticTone.GenerateControlTone(80, pairingaddress, ToneGenerationParameters.Instance);
+            UCT_STBY_GOTO = AcousticTone.GenerateControlTone((byte)CommandEnum.UCT_STBY_GOTO, pairingaddress, ToneGenerationParameters.Instance);
         }
 
         public static void CreateWakeUpCommand(byte pairingaddress)
         {
-            UCT_STBY_WAKE = AcousticTone.GenerateControlTone(81, pairingaddress, ToneGenerationParameters.Instance);
+            UCT_STBY_WAKE = AcousticTone.GenerateControlTone((byte)CommandEnum.UCT_STBY_WAKE, pairingaddress, ToneGenerationParameters.Instance);
         }
 
         /// <summary>

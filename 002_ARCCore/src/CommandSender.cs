@@ -35,14 +35,14 @@ namespace ARC.Core
         /// </summary>
         public static void SendPairingRequest(byte randomPairingAddress)
         {
-            var pairingRequest = AcousticTone.GenerateControlTone(98, ConfigurationManager.Instance.BroadcastAddress,
+            var pairingRequest = AcousticTone.GenerateControlTone((byte)CommandEnum.CFG_ARC_PAIR_EN, ConfigurationManager.Instance.BroadcastAddress,
                 ToneGenerationParameters.Instance);
 
             var assignedAddressCommand = AcousticTone.GenerateControlTone(randomPairingAddress, ConfigurationManager.Instance.BroadcastAddress, ToneGenerationParameters.Instance);
 
             var assignAddressWithPairingRequest = AcousticTone.MergeTones(pairingRequest, assignedAddressCommand, 200, ToneGenerationParameters.Instance);
 
-            EnqueueCommand(98, assignAddressWithPairingRequest);
+            EnqueueCommand((byte)CommandEnum.CFG_ARC_PAIR_EN, assignAddressWithPairingRequest);
         }
 
         /// <summary>
