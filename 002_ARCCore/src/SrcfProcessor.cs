@@ -419,8 +419,8 @@ namespace ARC.Core
 
         private IList<HIProgram> MergedHIProgramList(IList<HIProgram> hiProgramListLeft, IList<HIProgram> hiProgramListRight)
         {
-            int minSizeList = 0;
-            int maxSizeList = 0;
+            int leftListCount = 0;
+            int rightListCount = 0;
             IList<HIProgram> retHIProgram = new List<HIProgram>();
             // Both sides empty or null gives null rather than an empty list. WriteParsedQR then
             // skips program setup.
@@ -467,14 +467,12 @@ namespace ARC.Core
                 // right list. This changes the caller's lists in place.
                 if (hiProgramListLeft.Count != hiProgramListRight.Count)
                 {
-                    // Despite the names, this is just the left count and maxSizeList is the right
-                    // count. Either may be the larger one.
-                    minSizeList = hiProgramListLeft.Count;
-                    maxSizeList = hiProgramListRight.Count;
+                    leftListCount = hiProgramListLeft.Count;
+                    rightListCount = hiProgramListRight.Count;
 
-                    if (minSizeList > maxSizeList)
+                    if (leftListCount > rightListCount)
                     {
-                        for (int hiProgramIndex = maxSizeList; hiProgramIndex < minSizeList; hiProgramIndex++)
+                        for (int hiProgramIndex = rightListCount; hiProgramIndex < leftListCount; hiProgramIndex++)
                         {
                             hiProgramListRight.Add(hiProgramListLeft[hiProgramIndex]);
                         }
@@ -482,7 +480,7 @@ namespace ARC.Core
                     }
                     else
                     {
-                        for (int hiProgramIndex = minSizeList; hiProgramIndex < maxSizeList; hiProgramIndex++)
+                        for (int hiProgramIndex = leftListCount; hiProgramIndex < rightListCount; hiProgramIndex++)
                         {
                             hiProgramListLeft.Add(hiProgramListRight[hiProgramIndex]);
                         }
