@@ -155,9 +155,9 @@ namespace ARC.Core
 
         private IList<AppSmartRelayConfigDto> ParseQrString(string qrString)
         {
-            var configurationManager = new QrCodeConfigManager();
+            var qrCodeConfigManager = new QrCodeConfigManager();
 
-            return configurationManager.TransformStringToAppConfig(qrString);
+            return qrCodeConfigManager.TransformStringToAppConfig(qrString);
         }
 
         private IList<SmartRelayConfig> ExtractSmartRelayConfig(IList<AppSmartRelayConfigDto> parsedQrData)
