@@ -8,7 +8,7 @@ namespace ARC.Mobile.DataClasses
     {
         public int ID { get; set; }
         public string Name { get; set; }
-        public SynoLintate SynoLintate { get; set; }
+        public AirdomeState SynoLintate { get; set; }
         public System.DateTime RealLastContactTimeStamp { get; set; }
         public int NotificationsCount { get; set; }
         public bool HasHeating { get; set; }
@@ -25,9 +25,9 @@ namespace ARC.Mobile.DataClasses
                 // value share the failure circle.
                 switch (this.SynoLintate)
                 {
-                    case SynoLintate.Alive:
+                    case AirdomeState.Alive:
                         return ImageSource.FromResource("ARC.Mobile.Images.circleOK.png");
-                    case SynoLintate.HalfDead:
+                    case AirdomeState.HalfDead:
                         return ImageSource.FromResource("ARC.Mobile.Images.circleMaybe.png");
                     default:
                         return ImageSource.FromResource("ARC.Mobile.Images.circleNope.png");

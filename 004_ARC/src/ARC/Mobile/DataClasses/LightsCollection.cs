@@ -18,7 +18,7 @@ namespace ARC.Mobile.DataClasses {
 			get;
 			set;
 		}
-		public SynoLintate SynoLintate {
+		public AirdomeState SynoLintate {
 			get;
 			set;
 		}

@@ -7,7 +7,7 @@ namespace ARC.Mobile.DataClasses
     {
         public int ID { get; set; }
         public int AirdomeID { get; set; }
-        public SynoLintate SynoLintate { get; set; }
+        public AirdomeState SynoLintate { get; set; }
 
         public double TemperatureComfort { get; set; }
         public double TemperatureCutback { get; set; }

@@ -18,6 +18,6 @@ namespace ARC.Mobile.DataClasses
         public double Voltage { get; set; }
         public double? WindSpeed { get; set; }
         public DateTime Timestamp { get; set; }
-        public SynoLintate SynoLintate { get; set; }
+        public AirdomeState SynoLintate { get; set; }
     }
 }

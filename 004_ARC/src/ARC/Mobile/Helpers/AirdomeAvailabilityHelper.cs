@@ -32,7 +32,7 @@ namespace ARC.Mobile.Helpers
         /// <summary>
         /// Stav Airdomu
         /// </summary>
-        private SynoLintate synoLintate;
+        private AirdomeState airdomeState;
 
         /// <summary>
         /// Údaj, či je app aktívna
@@ -54,7 +54,7 @@ namespace ARC.Mobile.Helpers
             Device.StartTimer(timerInterval, TimerTick);
 			pages = new IPageSynoLintatus[] { };
 
-            synoLintate = SynoLintate.Alive;
+            airdomeState = AirdomeState.Alive;
 
             lastContact = DateTime.Now;
         }
@@ -83,15 +83,15 @@ namespace ARC.Mobile.Helpers
             var diff = DateTime.Now - lastContact;
 
             // Dead by mal byť až pri danom intervale od contactu
-            if (diff >= deadTimeInterval && synoLintate != SynoLintate.Dead)
+            if (diff >= deadTimeInterval && airdomeState != AirdomeState.Dead)
             {
-                synoLintate = SynoLintate.Dead;
+                airdomeState = AirdomeState.Dead;
                 SetStateDead();
             }
             // Po polovičnom čase dáme polomŕtvy stav až dokým nepríde status update
-            else if (diff >= halfDeadTimeInterval && synoLintate != SynoLintate.HalfDead && synoLintate != SynoLintate.Dead)
+            else if (diff >= halfDeadTimeInterval && airdomeState != AirdomeState.HalfDead && airdomeState != AirdomeState.Dead)
             {
-                synoLintate = SynoLintate.HalfDead;
+                airdomeState = AirdomeState.HalfDead;
                 SetStateHalfDead();
             }
 
@@ -122,24 +122,24 @@ namespace ARC.Mobile.Helpers
         /// <summary>
         /// Nastavenie stavu
         /// </summary>
-        /// <param name="synoLintate">Stav ARCu</param>
+        /// <param name="airdomeState">Stav ARCu</param>
         /// <param name="isLoadPage">je spustený zo státusovej stránky</param>
-        public void SetState(SynoLintate synoLintate, bool isLoadPage = false)
+        public void SetState(AirdomeState airdomeState, bool isLoadPage = false)
         {
             // Pushes the state to pages even if it has not changed, so a freshly loaded status
             // page shows the current state.
             if (isLoadPage)
             {
-                SetStateToPages(synoLintate);
+                SetStateToPages(airdomeState);
             }
 
             // PlcUnavailable still counts as contact, so it resets the timeout like Alive.
-            if (synoLintate == SynoLintate.Alive || synoLintate == SynoLintate.PlcUnavailable)
+            if (airdomeState == AirdomeState.Alive || airdomeState == AirdomeState.PlcUnavailable)
             {
                 lastContact = DateTime.Now;
             }
 
-            if (synoLintate == SynoLintate.HalfDead)
+            if (airdomeState == AirdomeState.HalfDead)
             {
                 // Backdates the contact by 3 minutes so the timer reaches Dead 2 minutes later
                 // instead of 5.
@@ -148,33 +148,33 @@ namespace ARC.Mobile.Helpers
 
             // Pages are told only about a change into Alive or PlcUnavailable; HalfDead and Dead
             // reach them from the timer or the isLoadPage branch.
-            if (this.synoLintate != synoLintate && synoLintate == SynoLintate.Alive)
+            if (this.airdomeState != airdomeState && airdomeState == AirdomeState.Alive)
             {
                 SetStateActive();
             }
-            else if (this.synoLintate != synoLintate && synoLintate == SynoLintate.PlcUnavailable)
+            else if (this.airdomeState != airdomeState && airdomeState == AirdomeState.PlcUnavailable)
             {
                 SetStateUnavaible();
             }
 
             // Stored last so the comparisons above see the previous state.
-            this.synoLintate = synoLintate;
+            this.airdomeState = airdomeState;
         }
 
-        private void SetStateToPages(SynoLintate synoLintate)
+        private void SetStateToPages(AirdomeState airdomeState)
         {
-            switch (synoLintate)
+            switch (airdomeState)
             {
-                case SynoLintate.Alive:
+                case AirdomeState.Alive:
                     SetStateActive();
                     break;
-                case SynoLintate.HalfDead:
+                case AirdomeState.HalfDead:
                     SetStateHalfDead();
                     break;
-                case SynoLintate.Dead:
+                case AirdomeState.Dead:
                     SetStateDead();
                     break;
-                case SynoLintate.PlcUnavailable:
+                case AirdomeState.PlcUnavailable:
                     SetStateUnavaible();
                     break;
             }

@@ -82,12 +82,12 @@ namespace ARC.Mobile.Pages
 
         public void RDevPlcUnavailable()
         {
-            AirdomeAvailabilityHelper.Instance.SetState(DataClasses.Enum.SynoLintate.PlcUnavailable);
+            AirdomeAvailabilityHelper.Instance.SetState(DataClasses.Enum.AirdomeState.PlcUnavailable);
         }
 
         public void RDevAlive()
         {
-            AirdomeAvailabilityHelper.Instance.SetState(DataClasses.Enum.SynoLintate.Alive);
+            AirdomeAvailabilityHelper.Instance.SetState(DataClasses.Enum.AirdomeState.Alive);
         }
 
         public async Task LockSettingsPage() 

@@ -3,7 +3,7 @@ namespace ARC.Mobile.DataClasses.Enum
     /// <summary>
     /// Order matters: default values are 0, so a missing state reads as Alive.
     /// </summary>
-    public enum SynoLintate
+    public enum AirdomeState
     {
         Alive,
         HalfDead,
