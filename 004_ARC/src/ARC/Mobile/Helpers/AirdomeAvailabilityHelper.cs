@@ -42,7 +42,7 @@ namespace ARC.Mobile.Helpers
         /// <summary>
         /// Pages na sledovanie stavu
         /// </summary>
-        private IPageSynoLintatus[] pages;
+        private IPageAirdomeStatus[] pages;
 
         /// <summary>
         /// The timer starts on first access to Instance and runs for the life of the app; pages
@@ -52,7 +52,7 @@ namespace ARC.Mobile.Helpers
         {
             // Timer
             Device.StartTimer(timerInterval, TimerTick);
-			pages = new IPageSynoLintatus[] { };
+			pages = new IPageAirdomeStatus[] { };
 
             airdomeState = AirdomeState.Alive;
 
@@ -102,7 +102,7 @@ namespace ARC.Mobile.Helpers
         /// Nastavenie pages pre helper, aby vedel s nimi komunikovat
         /// </summary>
         /// <param name="pages"></param>
-        public void Start(params IPageSynoLintatus[] pages)
+        public void Start(params IPageAirdomeStatus[] pages)
         {
             // Resets the clock so the first tick after Start does not count time spent before it.
             lastContact = DateTime.Now;
@@ -113,7 +113,7 @@ namespace ARC.Mobile.Helpers
         /// Nastavenie pages pre helper, aby vedel s nimi komunikovat
         /// </summary>
         /// <param name="pages"></param>
-        public void SetPages(params IPageSynoLintatus[] pages)
+        public void SetPages(params IPageAirdomeStatus[] pages)
         {
             // Replaces the page list without touching the clock, unlike Start.
             this.pages = pages;

@@ -11,7 +11,7 @@ using Xamarin.Forms.Xaml;
 namespace ARC.Mobile.Pages
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class LightingPage : ContentPage, IPageLoader, IPageSynoLintatus
+	public partial class LightingPage : ContentPage, IPageLoader, IPageAirdomeStatus
 	{
 		#region Private Data
 

@@ -11,7 +11,7 @@ using Xamarin.Forms.Xaml;
 namespace ARC.Mobile.Pages
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class SettingsPage : ContentPage, IPageLoader, IPageSynoLintatus
+	public partial class SettingsPage : ContentPage, IPageLoader, IPageAirdomeStatus
 	{
 		#region STATIC
 

@@ -12,7 +12,7 @@ using ARC.Mobile.Helpers;
 namespace ARC.Mobile.Pages
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class StatusPage : ContentPage, IPageLoader, IPageSynoLintatus
+	public partial class StatusPage : ContentPage, IPageLoader, IPageAirdomeStatus
 	{
 		private string airdomeName;
 		private int airdomeID;

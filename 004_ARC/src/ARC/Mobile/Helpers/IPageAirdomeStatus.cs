@@ -3,7 +3,7 @@ namespace ARC.Mobile.Helpers
     /// <summary>
     /// Pages implement this to switch their display to the dome's current state.
     /// </summary>
-    public interface IPageSynoLintatus
+    public interface IPageAirdomeStatus
     {
         void SetAirdomeDead();
 
