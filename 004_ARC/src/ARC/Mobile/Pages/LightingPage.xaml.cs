@@ -185,25 +185,25 @@ namespace ARC.Mobile.Pages
 
 		public void SetPlcUnavailable()
 		{
-			this.SetSynoLintate(false, AppResources.PlcUnavailable, (Color)Application.Current.Resources["alertColor"]);
+			this.SetAirdomeState(false, AppResources.PlcUnavailable, (Color)Application.Current.Resources["alertColor"]);
 		}
 
 		public void SetAirdomeHalfDead()
 		{
-			this.SetSynoLintate(false, AppResources.AirdomeHalfDead, (Color)Application.Current.Resources["halfDeadColor"]);
+			this.SetAirdomeState(false, AppResources.AirdomeHalfDead, (Color)Application.Current.Resources["halfDeadColor"]);
 		}
 
 		public void SetAirdomeDead()
 		{
-			this.SetSynoLintate(false, AppResources.AirdomeDead, (Color)Application.Current.Resources["alertColor"]);
+			this.SetAirdomeState(false, AppResources.AirdomeDead, (Color)Application.Current.Resources["alertColor"]);
 		}
 
 		public void SetAirdomeActive()
 		{
-			this.SetSynoLintate(true, AppResources.Update, (Color)Application.Current.Resources["controlColor"]);
+			this.SetAirdomeState(true, AppResources.Update, (Color)Application.Current.Resources["controlColor"]);
 		}
 
-		private void SetSynoLintate(bool isButtonEnabled, string buttomText, Color buttonColor)
+		private void SetAirdomeState(bool isButtonEnabled, string buttomText, Color buttonColor)
 		{
 			Device.BeginInvokeOnMainThread(() =>
 			{

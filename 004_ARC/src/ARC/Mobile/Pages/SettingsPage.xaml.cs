@@ -183,22 +183,22 @@ namespace ARC.Mobile.Pages
 		/// <summary>
 		/// Set settings UI to PLC unavailable
 		/// </summary>
-		public void SetPlcUnavailable() => SetSynoLintate(false, AppResources.PlcUnavailable, (Color)Application.Current.Resources["alertColor"]);
+		public void SetPlcUnavailable() => SetAirdomeState(false, AppResources.PlcUnavailable, (Color)Application.Current.Resources["alertColor"]);
 
 		/// <summary>
 		/// Set settings UI to airdome half dead
 		/// </summary>
-		public void SetAirdomeHalfDead() => SetSynoLintate(false, AppResources.AirdomeHalfDead, (Color)Application.Current.Resources["halfDeadColor"]);
+		public void SetAirdomeHalfDead() => SetAirdomeState(false, AppResources.AirdomeHalfDead, (Color)Application.Current.Resources["halfDeadColor"]);
 
 		/// <summary>
 		/// Set settings UI to airdome is dead
 		/// </summary>
-		public void SetAirdomeDead() => SetSynoLintate(false, AppResources.AirdomeDead, (Color)Application.Current.Resources["alertColor"]);
+		public void SetAirdomeDead() => SetAirdomeState(false, AppResources.AirdomeDead, (Color)Application.Current.Resources["alertColor"]);
 
 		/// <summary>
 		/// Set settings UI to active
 		/// </summary>
-		public void SetAirdomeActive() => SetSynoLintate(true, AppResources.Update, (Color)Application.Current.Resources["controlColor"]);
+		public void SetAirdomeActive() => SetAirdomeState(true, AppResources.Update, (Color)Application.Current.Resources["controlColor"]);
 
 		/// <summary>
 		/// Set airdome state
@@ -206,7 +206,7 @@ namespace ARC.Mobile.Pages
 		/// <param name="isButtonEnabled">If the button should be enabled</param>
 		/// <param name="buttomText">Button text</param>
 		/// <param name="buttonColor">Button color</param>
-		void SetSynoLintate(bool isButtonEnabled, string buttomText, Color buttonColor) => Xamarin.Forms.Device.BeginInvokeOnMainThread(() => 
+		void SetAirdomeState(bool isButtonEnabled, string buttomText, Color buttonColor) => Xamarin.Forms.Device.BeginInvokeOnMainThread(() => 
 		{ 
 			// The enabled state is set separately from the Clicked subscription that Lock and
 			// Unlock manage, so both must allow a tap for a post to happen.

@@ -145,22 +145,22 @@ namespace ARC.Mobile.Pages
 
 		public void SetPlcUnavailable()
 		{
-			SetSynoLintate(false, AppResources.PlcUnavailable, (Color)Application.Current.Resources["alertColor"]);
+			SetAirdomeState(false, AppResources.PlcUnavailable, (Color)Application.Current.Resources["alertColor"]);
 		}
 
 		public void SetAirdomeHalfDead()
 		{
-			SetSynoLintate(false, AppResources.AirdomeHalfDead, (Color)Application.Current.Resources["halfDeadColor"]);
+			SetAirdomeState(false, AppResources.AirdomeHalfDead, (Color)Application.Current.Resources["halfDeadColor"]);
 		}
 
 		public void SetAirdomeDead()
 		{
-			SetSynoLintate(false, AppResources.AirdomeDead, (Color)Application.Current.Resources["alertColor"]);
+			SetAirdomeState(false, AppResources.AirdomeDead, (Color)Application.Current.Resources["alertColor"]);
 		}
 
 		public void SetAirdomeActive()
 		{
-			SetSynoLintate(true, AppResources.StatusRefresh, (Color)Application.Current.Resources["controlColor"]);
+			SetAirdomeState(true, AppResources.StatusRefresh, (Color)Application.Current.Resources["controlColor"]);
 		}
 
 		public void ShowLoading()
@@ -185,7 +185,7 @@ namespace ARC.Mobile.Pages
 		/// The update button is enabled only for an active dome; every other state disables it and
 		/// shows the reason as its text.
 		/// </summary>
-		void SetSynoLintate(bool isButtonEnabled, string buttomText, Color buttonColor)
+		void SetAirdomeState(bool isButtonEnabled, string buttomText, Color buttonColor)
 		{
 			Device.BeginInvokeOnMainThread(() =>
 			{
