@@ -17,7 +17,7 @@ namespace ARC.Mobile
         HubConnection hub;
         IHubProxy settingsProxy;
         IHubProxy restrictionsProxy;
-        IHubProxy synoLintateProxy;
+        IHubProxy rDevStateProxy;
         int? lastAirdomeID;
 
         public static ARCSignalR Instance { get { return instance ?? (instance = new ARCSignalR()); } }
@@ -45,17 +45,17 @@ namespace ARC.Mobile
             hub = new HubConnection(Config.SignalRConnString, new Dictionary<string, string>() { { "airdomeID", airdomeID.ToString() } });
             settingsProxy = hub.CreateHubProxy("SettingsHub");
             restrictionsProxy = hub.CreateHubProxy("RestrictionsHub");
-            synoLintateProxy = hub.CreateHubProxy("RDevStateHub");
+            rDevStateProxy = hub.CreateHubProxy("RDevStateHub");
             // RequestDone and NewRequest call their handlers without a null check, so they throw
             // if nothing is subscribed when the server sends them.
             settingsProxy.On<bool>("RequestDone", (success) => GotRequestDone(TypeOfRequestDone.Settings, success));
             settingsProxy.On("RequestDied", () => GotRequestDied?.Invoke());
             settingsProxy.On("NewRequest", () => GotNewRequest(TypeOfRequestDone.Settings));
             settingsProxy.On("SettingsChanged", () => SettingsChanged?.Invoke());
-            restrictionsProxy.On<bool>("RequestDone", (str) => GotRequestDone(TypeOfRequestDone.Restrictions, str));
+            restrictionsProxy.On<bool>("RequestDone", (success) => GotRequestDone(TypeOfRequestDone.Restrictions, success));
             restrictionsProxy.On("NewRequest", () => GotNewRequest(TypeOfRequestDone.Restrictions));
-            synoLintateProxy.On("PlcUnavailable", () => RDevPlcUnavailable?.Invoke());
-            synoLintateProxy.On("Alive", () => RDevAlive?.Invoke());
+            rDevStateProxy.On("PlcUnavailable", () => RDevPlcUnavailable?.Invoke());
+            rDevStateProxy.On("Alive", () => RDevAlive?.Invoke());
             try
             {
                 await hub.Start();
@@ -77,13 +77,13 @@ namespace ARC.Mobile
             {
                 await settingsProxy.Invoke("ChangeGroup", airdomeID, lastAirdomeID);
                 await restrictionsProxy.Invoke("ChangeGroup", airdomeID, lastAirdomeID);
-                await synoLintateProxy.Invoke("ChangeGroup", airdomeID, lastAirdomeID);
+                await rDevStateProxy.Invoke("ChangeGroup", airdomeID, lastAirdomeID);
             }
             else
             {
                 await settingsProxy.Invoke("AddToGroup", airdomeID);
                 await restrictionsProxy.Invoke("AddToGroup", airdomeID);
-                await synoLintateProxy.Invoke("AddToGroup", airdomeID);
+                await rDevStateProxy.Invoke("AddToGroup", airdomeID);
             }
             // The id is recorded only after all three invokes succeed. If one throws, the next
             // call still uses the older group.
