@@ -45,10 +45,10 @@ namespace ARC.Mobile
             };
 
             // Both waits block the calling thread; this method has no async path.
-            HttpResponseMessage test;
+            HttpResponseMessage response;
             try
             {
-                test = client.GetAsync(new System.Uri(client.BaseAddress, "api/signal")).GetAwaiter().GetResult();
+                response = client.GetAsync(new System.Uri(client.BaseAddress, "api/signal")).GetAwaiter().GetResult();
             }
             catch (System.Exception)
             {
@@ -56,11 +56,11 @@ namespace ARC.Mobile
                 return;
             }
 
-            if (test.IsSuccessStatusCode)
+            if (response.IsSuccessStatusCode)
             {
                 // Quote marks are stripped from the body before it is stored. On a non-success
                 // status the default SignalRConnString in Config is kept.
-                Config.SignalRConnString = test.Content.ReadAsStringAsync().GetAwaiter().GetResult().Replace("\"", "");
+                Config.SignalRConnString = response.Content.ReadAsStringAsync().GetAwaiter().GetResult().Replace("\"", "");
             }
         }
 

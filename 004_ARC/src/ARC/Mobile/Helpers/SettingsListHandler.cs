@@ -44,23 +44,23 @@ namespace ARC.Mobile.Helpers {
 		}
 			
 		public List<SettingsListItem> CreateSettings(SettingsWithRestrictions settings) {
-			var temp = new List<SettingsListItem>();
+			var settingsItems = new List<SettingsListItem>();
 
 			// Temperature rows appear only when the root page reports heating, so the row count is
 			// either six or three.
 			if (PageHandler.Instance.Root.HasHeating) {
-				temp.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectTempNormal, AppResources.Celsius), settings.TemperatureComfort, settings.NormalTemperatureMin, settings.NormalTemperatureMax, "TemperatureComfort"));
-				temp.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectTempCutback, AppResources.Celsius), settings.TemperatureCutback, settings.CutbackTemperatureMin, settings.CutbackTemperatureMax, "TemperatureCutback"));
+				settingsItems.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectTempNormal, AppResources.Celsius), settings.TemperatureComfort, settings.NormalTemperatureMin, settings.NormalTemperatureMax, "TemperatureComfort"));
+				settingsItems.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectTempCutback, AppResources.Celsius), settings.TemperatureCutback, settings.CutbackTemperatureMin, settings.CutbackTemperatureMax, "TemperatureCutback"));
 				// TemperatureMode is shifted down by one to become a picker index, so 1 selects
 				// Comfort, 2 Auto and 3 Cutback. PressureMode below is used as the index without
 				// any shift.
-				temp.Add(CreateItem(AppResources.SelectTemperatureMode, settings.TemperatureMode - 1, new[] { AppResources.TempComfort, AppResources.TempAuto, AppResources.TempCutback }, "TemperatureMode"));
+				settingsItems.Add(CreateItem(AppResources.SelectTemperatureMode, settings.TemperatureMode - 1, new[] { AppResources.TempComfort, AppResources.TempAuto, AppResources.TempCutback }, "TemperatureMode"));
 			}
-			temp.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectPressureNormal, AppResources.Pascal), settings.PressureNormal, settings.NormalPressureMin, settings.NormalPressureMax, "PressureNormal"));
-			temp.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectPressureMax, AppResources.Pascal), settings.PressureMax, settings.MaxPressureMin, settings.MaxPressureMax, "PressureMax"));
-			temp.Add(CreateItem(AppResources.SelectPressureMode, settings.PressureMode, new[] { AppResources.PressNormal, AppResources.PressMax }, "PressureMode"));
+			settingsItems.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectPressureNormal, AppResources.Pascal), settings.PressureNormal, settings.NormalPressureMin, settings.NormalPressureMax, "PressureNormal"));
+			settingsItems.Add(CreateItem(string.Format("{0} ({1})", AppResources.SelectPressureMax, AppResources.Pascal), settings.PressureMax, settings.MaxPressureMin, settings.MaxPressureMax, "PressureMax"));
+			settingsItems.Add(CreateItem(AppResources.SelectPressureMode, settings.PressureMode, new[] { AppResources.PressNormal, AppResources.PressMax }, "PressureMode"));
 
-			return temp;
+			return settingsItems;
 		}
 
 		private static SettingsListHandler instance;
