@@ -40,8 +40,7 @@ namespace ARC.Mobile
 				{
 					// On bad input the last valid Value is restored and an alert is shown.
 					this.Text = this.Value.ToString();
-					var uno = ((MasterPage)Xamarin.Forms.Application.Current.MainPage).Detail;
-					uno.DisplayAlert(GlobalResources.AppResources.Error, GlobalResources.AppResources.InvalidCharacter, GlobalResources.AppResources.OK);
+					((MasterPage)Xamarin.Forms.Application.Current.MainPage).Detail.DisplayAlert(GlobalResources.AppResources.Error, GlobalResources.AppResources.InvalidCharacter, GlobalResources.AppResources.OK);
 				}
 			}
 		}

@@ -41,16 +41,14 @@ namespace ARC.Mobile.Helpers
         {
             get
             {
-                ICredentials m = DependencyService.Get<ICredentials> ();
-                return m.RetrieveUserName();
+                return DependencyService.Get<ICredentials> ().RetrieveUserName();
             }
         } 
         public static string Password
         {
             get
             {
-                ICredentials m = DependencyService.Get<ICredentials>();
-                return m.RetrievePassword();
+                return DependencyService.Get<ICredentials>().RetrievePassword();
             }
         }
 

@@ -38,17 +38,13 @@ namespace ARC.Mobile.Pages
 
                 chart = new SfChart();
 
-                DateTimeAxis sfc = new DateTimeAxis
+                chart.PrimaryAxis = new DateTimeAxis
                 {
                     LabelStyle = {LabelFormat = culture.DateTimeFormat.ShortTimePattern.Replace('t', 'a')}
                 };
-
-                chart.PrimaryAxis = sfc;
                 chart.BackgroundColor = (Color) Application.Current.Resources["backgroundColor"];
 
-                NumericalAxis yaxis = new NumericalAxis {Title = new ChartAxisTitle()};
-
-                chart.SecondaryAxis = yaxis;
+                chart.SecondaryAxis = new NumericalAxis {Title = new ChartAxisTitle()};
 
                 // Fixed series colours, applied in series order through the custom palette.
                 var customBrushes = new List<Color> {Color.FromHex("#228B22"), Color.FromHex("#FF6347"), Color.FromHex("#00BFFF")};

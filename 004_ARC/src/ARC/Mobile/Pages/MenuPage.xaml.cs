@@ -29,7 +29,7 @@ namespace ARC.Mobile.Pages
             // starts below that band.
             if (Device.RuntimePlatform == Device.iOS)
             {
-                StackLayout trida = new StackLayout
+                Content = new StackLayout
                 {
                     BackgroundColor = (Color)Application.Current.Resources["elementColor"],
 
@@ -42,13 +42,12 @@ namespace ARC.Mobile.Pages
                         }
                     }
                 };
-                Content = trida;
   
             }
             else
             {
                 // Other platforms use a single layout with a 10-unit top margin and no spacing.
-                StackLayout strida = new StackLayout
+                Content = new StackLayout
                 {
                     Spacing = 0,
                     BackgroundColor = (Color)Application.Current.Resources["menuBackgroundColor"],
@@ -61,7 +60,6 @@ namespace ARC.Mobile.Pages
                     } 
 
                 };
-                Content = strida;
  
             }
             Title = AppResources.Menu;

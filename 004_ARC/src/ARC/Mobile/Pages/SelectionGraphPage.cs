@@ -49,9 +49,8 @@ namespace ARC.Mobile.Pages
                 fromPicker.MaximumDate = e.NewDate;
             };
             var cultureInfo = DependencyService.Get<GlobalResources.ILocalize>().GetCurrentCultureInfo();
-            ChartLabelStyle style = (Graph.PrimaryAxis.LabelStyle as ChartLabelStyle);
             // The .NET "t" AM/PM specifier is replaced with "a" for the chart's label format.
-            style.LabelFormat = cultureInfo.DateTimeFormat.ShortTimePattern.Replace('t', 'a');
+            Graph.PrimaryAxis.LabelStyle.LabelFormat = cultureInfo.DateTimeFormat.ShortTimePattern.Replace('t', 'a');
 
             List<Color> customBrushes = new List<Color>()
             {
