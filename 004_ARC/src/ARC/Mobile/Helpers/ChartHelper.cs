@@ -5,12 +5,6 @@ using Xamarin.Forms;
 using System.Linq;
 using ARC.Mobile.DataClasses;
 using System;
-using ARC.Mobile.DataClasses.Enum;
-using Syncfusion.SfChart.XForms;
-using Xamarin.Forms;
-using System.Linq;
-using ARC.Mobile.DataClasses;
-using System;
 using ARC.Mobile.GlobalResources;
 
 namespace ARC.Mobile.Helpers
