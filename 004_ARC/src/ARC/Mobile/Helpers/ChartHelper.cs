@@ -30,15 +30,13 @@ namespace ARC.Mobile.Helpers
 				chart.SecondaryAxis.Title.Text = AppResources.Gas + string.Format(" ({0})", AppResources.CubicMeter);				
 			}
 
-			var series = new FastLineSeries()
+			chart.Series.Add(new FastLineSeries()
 			{
 				ItemsSource = chartData,
 				XBindingPath = nameof(ConsumptionChartItem.TickTime),
 				YBindingPath = nameof(ConsumptionChartItem.Value),
 				EnableTooltip = showTooltip
-			};
-
-			chart.Series.Add(series);
+			});
 		}
 
 		/// <summary>
@@ -117,7 +115,7 @@ namespace ARC.Mobile.Helpers
 
 		private static FastLineSeries GenerateSeriesFromChartData(IEnumerable<ChartItem> source, string yBinding, bool tooltip)
 		{
-			var series = new FastLineSeries()
+			return new FastLineSeries()
 			{
 				ItemsSource = source,
 				XBindingPath = nameof(ChartItem.TickTime),
@@ -125,8 +123,6 @@ namespace ARC.Mobile.Helpers
 				Label = AppResources.ResourceManager.GetString(yBinding),
 				EnableTooltip = tooltip
 			};
-
-			return series;
 		}
 	}
 }
