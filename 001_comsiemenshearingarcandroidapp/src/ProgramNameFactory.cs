@@ -21,7 +21,7 @@ namespace com.siemens.hearing.arc.androidapp
 		/// <summary>
 		/// String resource used when no default program name is found
 		/// </summary>
-		private const int DefaultProgramName = 2131361862;
+		private const int DefaultProgramName = Resource.String.program;
 
 		/// <summary>
 		/// Log message used when no name dictionary is available for a brand
@@ -52,30 +52,30 @@ namespace com.siemens.hearing.arc.androidapp
 		/// </summary>
 		private static readonly Dictionary<EnumProgramNameLabelSiemens, int> defaultProgramNamesSiemens = new Dictionary<EnumProgramNameLabelSiemens, int>()
 		{
-			{ EnumProgramNameLabelSiemens.BASIC, 2131361967},
-			{ EnumProgramNameLabelSiemens.COCKTAIL_PARTY, 2131361968},
-			{ EnumProgramNameLabelSiemens.CROWD_NOISE, 2131361969},
-			{ EnumProgramNameLabelSiemens.DINING, 2131361970},
-			{ EnumProgramNameLabelSiemens.DRIVING_CAR, 2131361971},
-			{ EnumProgramNameLabelSiemens.FLYING_AIRPLANE, 2131361972},
-			{ EnumProgramNameLabelSiemens.HEARING_IN_WATER, 2131361973},
-			{ EnumProgramNameLabelSiemens.LISTENING_TO_MUSIC, 2131361974},
-			{ EnumProgramNameLabelSiemens.LISTENING_TO_TV, 2131361975},
-			{ EnumProgramNameLabelSiemens.OUTDOOR, 2131361976},
-			{ EnumProgramNameLabelSiemens.PHONE_MODE, 2131361977},
-			{ EnumProgramNameLabelSiemens.REMOTE_MIC, 2131361979},
-			{ EnumProgramNameLabelSiemens.SPEAKER_IN_THE_LOOP, 2131361980},
-			{ EnumProgramNameLabelSiemens.STREAMING_MUSIC, 2131361981},
-			{ EnumProgramNameLabelSiemens.THEATRE, 2131361982},
-			{ EnumProgramNameLabelSiemens.TINNITUS, 2131361983},
-			{ EnumProgramNameLabelSiemens.TV_STREAM_MODE, 2131361984},
-			{ EnumProgramNameLabelSiemens.WALKING_IN_CITY, 2131361978},
-			{ EnumProgramNameLabelSiemens.WALKING_IN_TRAFFIC, 2131361985},
-			{ EnumProgramNameLabelSiemens.WASHING_CLEANING, 2131361986},
-			{ EnumProgramNameLabelSiemens.WIND_NOISE, 2131361987},
-			{ EnumProgramNameLabelSiemens.WORKING, 2131361988},
-			{ EnumProgramNameLabelSiemens.ZOOMING, 2131361989},
-			{ EnumProgramNameLabelSiemens.CUSTOM, 2131361992},
+			{ EnumProgramNameLabelSiemens.BASIC, Resource.String.Program_Universal},
+			{ EnumProgramNameLabelSiemens.COCKTAIL_PARTY, Resource.String.Program_Noisy_Environment},
+			{ EnumProgramNameLabelSiemens.CROWD_NOISE, Resource.String.Program_Phone_Acoustically},
+			{ EnumProgramNameLabelSiemens.DINING, Resource.String.Program_Phone_mT},
+			{ EnumProgramNameLabelSiemens.DRIVING_CAR, Resource.String.Program_Bluetooth_Phone},
+			{ EnumProgramNameLabelSiemens.FLYING_AIRPLANE, Resource.String.Program_Music},
+			{ EnumProgramNameLabelSiemens.HEARING_IN_WATER, Resource.String.Program_TV},
+			{ EnumProgramNameLabelSiemens.LISTENING_TO_MUSIC, Resource.String.Program_Outdoor_Sport},
+			{ EnumProgramNameLabelSiemens.LISTENING_TO_TV, Resource.String.Program_Privacy},
+			{ EnumProgramNameLabelSiemens.OUTDOOR, Resource.String.Program_Tinnitus},
+			{ EnumProgramNameLabelSiemens.PHONE_MODE, Resource.String.Program_Induction_Loop},
+			{ EnumProgramNameLabelSiemens.REMOTE_MIC, Resource.String.Program_Stroll},
+			{ EnumProgramNameLabelSiemens.SPEAKER_IN_THE_LOOP, Resource.String.Program_Streaming_Audio},
+			{ EnumProgramNameLabelSiemens.STREAMING_MUSIC, Resource.String.Program_easyTek_FM},
+			{ EnumProgramNameLabelSiemens.THEATRE, Resource.String.Program_Audio_Input},
+			{ EnumProgramNameLabelSiemens.TINNITUS, Resource.String.Program_Phone_MT},
+			{ EnumProgramNameLabelSiemens.TV_STREAM_MODE, Resource.String.Program_Phone_T},
+			{ EnumProgramNameLabelSiemens.WALKING_IN_CITY, Resource.String.Program_Induction_Loop_T},
+			{ EnumProgramNameLabelSiemens.WALKING_IN_TRAFFIC, Resource.String.Program_Dereverberation},
+			{ EnumProgramNameLabelSiemens.WASHING_CLEANING, Resource.String.Program_Cross_Phone},
+			{ EnumProgramNameLabelSiemens.WIND_NOISE, Resource.String.Program_Home_Listening},
+			{ EnumProgramNameLabelSiemens.WORKING, Resource.String.Program_Live_Listening},
+			{ EnumProgramNameLabelSiemens.ZOOMING, Resource.String.Program_Making_Music},
+			{ EnumProgramNameLabelSiemens.CUSTOM, Resource.String.Program_Music_Plus_HD},
 
 		};
 
@@ -84,28 +84,28 @@ namespace com.siemens.hearing.arc.androidapp
 		/// </summary>
 		private static readonly Dictionary<EnumProgramNameLabelEvvidor, int> defaultProgramNamesEvvidor = new Dictionary<EnumProgramNameLabelEvvidor, int>()
 		{
-			{ EnumProgramNameLabelEvvidor.BASIC, 2131361967},
-			{ EnumProgramNameLabelEvvidor.COCKTAIL_PARTY, 2131361968},
-			{ EnumProgramNameLabelEvvidor.CROWD_NOISE, 2131361969},
-			{ EnumProgramNameLabelEvvidor.DINING, 2131361970},
-			{ EnumProgramNameLabelEvvidor.DRIVING_CAR, 2131361971},
-			{ EnumProgramNameLabelEvvidor.FLYING_AIRPLANE, 2131361972},
-			{ EnumProgramNameLabelEvvidor.HEARING_IN_WATER, 2131361973},
-			{ EnumProgramNameLabelEvvidor.LISTENING_TO_MUSIC, 2131361974},
-			{ EnumProgramNameLabelEvvidor.OUTDOOR, 2131361976},
-			{ EnumProgramNameLabelEvvidor.REMOTE_MIC, 2131361979},
-			{ EnumProgramNameLabelEvvidor.SPEAKER_IN_THE_LOOP, 2131361980},
-			{ EnumProgramNameLabelEvvidor.STREAMING_MUSIC, 2131361981},
-			{ EnumProgramNameLabelEvvidor.THEATRE, 2131361982},
-			{ EnumProgramNameLabelEvvidor.TINNITUS, 2131361983},
-			{ EnumProgramNameLabelEvvidor.TV_STREAM_MODE, 2131361984},
-			{ EnumProgramNameLabelEvvidor.WALKING_IN_TRAFFIC, 2131361985},
-			{ EnumProgramNameLabelEvvidor.WASHING_CLEANING, 2131361986},
-			{ EnumProgramNameLabelEvvidor.WIND_NOISE, 2131361987},
-			{ EnumProgramNameLabelEvvidor.WORKING, 2131361988},
-			{ EnumProgramNameLabelEvvidor.ZOOMING, 2131361989},
-			{ EnumProgramNameLabelEvvidor.CUSTOM, 2131361992},
-			{ EnumProgramNameLabelEvvidor.LISTENING_TO_TV, 2131361991}
+			{ EnumProgramNameLabelEvvidor.BASIC, Resource.String.Program_Universal},
+			{ EnumProgramNameLabelEvvidor.COCKTAIL_PARTY, Resource.String.Program_Noisy_Environment},
+			{ EnumProgramNameLabelEvvidor.CROWD_NOISE, Resource.String.Program_Phone_Acoustically},
+			{ EnumProgramNameLabelEvvidor.DINING, Resource.String.Program_Phone_mT},
+			{ EnumProgramNameLabelEvvidor.DRIVING_CAR, Resource.String.Program_Bluetooth_Phone},
+			{ EnumProgramNameLabelEvvidor.FLYING_AIRPLANE, Resource.String.Program_Music},
+			{ EnumProgramNameLabelEvvidor.HEARING_IN_WATER, Resource.String.Program_TV},
+			{ EnumProgramNameLabelEvvidor.LISTENING_TO_MUSIC, Resource.String.Program_Outdoor_Sport},
+			{ EnumProgramNameLabelEvvidor.OUTDOOR, Resource.String.Program_Tinnitus},
+			{ EnumProgramNameLabelEvvidor.REMOTE_MIC, Resource.String.Program_Stroll},
+			{ EnumProgramNameLabelEvvidor.SPEAKER_IN_THE_LOOP, Resource.String.Program_Streaming_Audio},
+			{ EnumProgramNameLabelEvvidor.STREAMING_MUSIC, Resource.String.Program_easyTek_FM},
+			{ EnumProgramNameLabelEvvidor.THEATRE, Resource.String.Program_Audio_Input},
+			{ EnumProgramNameLabelEvvidor.TINNITUS, Resource.String.Program_Phone_MT},
+			{ EnumProgramNameLabelEvvidor.TV_STREAM_MODE, Resource.String.Program_Phone_T},
+			{ EnumProgramNameLabelEvvidor.WALKING_IN_TRAFFIC, Resource.String.Program_Dereverberation},
+			{ EnumProgramNameLabelEvvidor.WASHING_CLEANING, Resource.String.Program_Cross_Phone},
+			{ EnumProgramNameLabelEvvidor.WIND_NOISE, Resource.String.Program_Home_Listening},
+			{ EnumProgramNameLabelEvvidor.WORKING, Resource.String.Program_Live_Listening},
+			{ EnumProgramNameLabelEvvidor.ZOOMING, Resource.String.Program_Making_Music},
+			{ EnumProgramNameLabelEvvidor.CUSTOM, Resource.String.Program_Music_Plus_HD},
+			{ EnumProgramNameLabelEvvidor.LISTENING_TO_TV, Resource.String.Program_Ear_Protection}
 
 
 		};
