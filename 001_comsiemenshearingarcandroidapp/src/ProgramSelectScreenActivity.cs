@@ -309,7 +309,7 @@ namespace com.siemens.hearing.arc.androidapp
                                                 ShowHeadsetAlert();
                                                 return;
                                             }
-                CommandSender.SendCommand(64);
+                CommandSender.SendCommand((byte)CommandProgram.UCT_HP_ABS_01);
                 ChangeProgram(0);            
             };
             }
@@ -322,7 +322,7 @@ namespace com.siemens.hearing.arc.androidapp
                                     ShowHeadsetAlert();
                                             return;
                                         }
-                CommandSender.SendCommand(65);
+                CommandSender.SendCommand((byte)CommandProgram.UCT_HP_ABS_02);
                 ChangeProgram(1);
             };
             }
@@ -335,7 +335,7 @@ namespace com.siemens.hearing.arc.androidapp
                                         ShowHeadsetAlert();
                                             return;
                                         }
-                    CommandSender.SendCommand(66);
+                    CommandSender.SendCommand((byte)CommandProgram.UCT_HP_ABS_03);
                     ChangeProgram(2);
                 };
             }
@@ -348,7 +348,7 @@ namespace com.siemens.hearing.arc.androidapp
                                         ShowHeadsetAlert();
                                             return;
                                         }
-                    CommandSender.SendCommand(67);
+                    CommandSender.SendCommand((byte)CommandProgram.UCT_HP_ABS_04);
                     ChangeProgram(3);
                 };
             }
@@ -361,7 +361,7 @@ namespace com.siemens.hearing.arc.androidapp
                                     ShowHeadsetAlert();
                                         return;
                                     }
-                    CommandSender.SendCommand(68);
+                    CommandSender.SendCommand((byte)CommandProgram.UCT_HP_ABS_05);
                     ChangeProgram(4);
                 };
             }
@@ -374,7 +374,7 @@ namespace com.siemens.hearing.arc.androidapp
                                         ShowHeadsetAlert();
                                             return;
                                         }
-                    CommandSender.SendCommand(69);
+                    CommandSender.SendCommand((byte)CommandProgram.UCT_HP_ABS_06);
                     ChangeProgram(5);
                 };
             }
