@@ -39,7 +39,7 @@ namespace com.siemens.hearing.arc.androidapp
 
             // Uses 365-day years and 30-day months. For example, 400 days gives 1 year, 1 month
             // and 5 days.
-            var allDays = (double)subDate.TotalDays;
+            var allDays = subDate.TotalDays;
             var year = Math.Truncate(allDays / 365);
             var month = Math.Truncate((allDays % 365) / 30);
             var day = Math.Truncate((allDays % 365) % 30);

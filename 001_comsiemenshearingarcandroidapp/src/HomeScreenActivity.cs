@@ -1010,7 +1010,7 @@ namespace com.siemens.hearing.arc.androidapp
             // Each slider position is an index into the list of volume-level commands, and the
             // list entry becomes the single command byte. The slider range must therefore stay
             // within the list length, or the index will throw.
-            CommandSender.SendCommand((byte)(int)list[value]);
+            CommandSender.SendCommand((byte)list[value]);
             ARCWidgetProvider.SendUpdateWidgetBroadcast(_context);
             VolumeManager.ShowVolumeDialog(this);
         }
@@ -1054,7 +1054,7 @@ namespace com.siemens.hearing.arc.androidapp
             var list = CommandEnumList.GetTinnitusVolumeLevelCommandEnumList();
             // Works the same way as volume: the slider position indexes the tinnitus command list,
             // and the entry is cast to the command byte.
-            CommandSender.SendCommand((byte)(int)list[value]);
+            CommandSender.SendCommand((byte)list[value]);
             VolumeManager.ShowVolumeDialog(this);
         }
 

@@ -268,7 +268,7 @@ namespace com.siemens.hearing.arc.androidapp
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			else if ((int)EnumBrandCode.QUADEDOR == (int)ARCDatabase.Brand)
+			else if (EnumBrandCode.QUADEDOR == ARCDatabase.Brand)
 			{
 				if (defaultProgramIconsEvvidor.Count > 0)
 				{
@@ -281,7 +281,7 @@ namespace com.siemens.hearing.arc.androidapp
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			else if ((int)EnumBrandCode.IXLEVIK == (int)ARCDatabase.Brand)
+			else if (EnumBrandCode.IXLEVIK == ARCDatabase.Brand)
 			{
 				if (defaultProgramIconsSiemens.Count > 0)
 				{
@@ -328,7 +328,7 @@ namespace com.siemens.hearing.arc.androidapp
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			else if ((int)EnumBrandCode.QUADEDOR == (int)ARCDatabase.Brand)
+			else if (EnumBrandCode.QUADEDOR == ARCDatabase.Brand)
 			{
 				if (defaultProgramSelectIconsEvvidor.Count > 0)
 				{
@@ -340,7 +340,7 @@ namespace com.siemens.hearing.arc.androidapp
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			else if ((int)EnumBrandCode.IXLEVIK == (int)ARCDatabase.Brand)
+			else if (EnumBrandCode.IXLEVIK == ARCDatabase.Brand)
 			{
 				if (defaultProgramSelectIconsSiemens.Count > 0)
 				{

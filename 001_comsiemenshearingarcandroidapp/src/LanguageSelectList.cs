@@ -172,7 +172,7 @@ namespace com.siemens.hearing.arc.androidapp
         /// </summary>
         public override void OnBackPressed()
         {
-            SetResult((Android.App.Result)Result.Ok);
+            SetResult(Result.Ok);
             this.Finish();
         }
 

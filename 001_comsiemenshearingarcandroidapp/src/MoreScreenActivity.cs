@@ -211,7 +211,7 @@ namespace com.siemens.hearing.arc.androidapp
 			// refilled and the list is notified.
 			if(listView.Adapter == null)
 			{
-				listView.Adapter = (IListAdapter)adapter;
+				listView.Adapter = adapter;
 
 			}
 			else

@@ -137,7 +137,7 @@ namespace com.siemens.hearing.arc.androidapp
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			else if ((int)EnumBrandCode.QUADEDOR == (int)ARCDatabase.Brand)
+			else if (EnumBrandCode.QUADEDOR == ARCDatabase.Brand)
 			{
 				if (defaultProgramNamesEvvidor.Count > 0)
 				{
@@ -150,7 +150,7 @@ namespace com.siemens.hearing.arc.androidapp
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			else if ((int)EnumBrandCode.IXLEVIK == (int)ARCDatabase.Brand)
+			else if (EnumBrandCode.IXLEVIK == ARCDatabase.Brand)
 			{
 				if (defaultProgramNamesSiemens.Count > 0)
 				{

@@ -634,7 +634,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             {
                 // The flag is not reset here, so later grants keep saving until a caller sets it
                 // back to false.
-                _sharedInstance.SavePairingChannelID((int)ConfigurationManager.Instance.PairingAdress);
+                _sharedInstance.SavePairingChannelID(ConfigurationManager.Instance.PairingAdress);
             }
         }
     }

@@ -163,8 +163,7 @@ namespace com.siemens.hearing.arc.androidapp.Managers
             }
             else
             {
-                // The cast assumes the pairing address fits in an int.
-                _sharedInstance.SavePairingChannelID((int)ConfigurationManager.Instance.PairingAdress);
+                _sharedInstance.SavePairingChannelID(ConfigurationManager.Instance.PairingAdress);
             }
         }
 
