@@ -133,8 +133,7 @@ namespace com.siemens.hearing.arc.androidapp
         }
         public static string GetAppLanguage()
         {
-            string Lang = ConfigurationManager.Instance.Language;
-            return Lang;
+            return ConfigurationManager.Instance.Language;
         }
         public static string GetAppBrand()
         {

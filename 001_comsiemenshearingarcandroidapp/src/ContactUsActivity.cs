@@ -136,8 +136,7 @@ namespace com.siemens.hearing.arc.androidapp
         {
             char[] delimiterChars = { ' ', ',', ':', ';' };
             string s = _editTextTo.Text.ToString();
-            string[] emails = s.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
-            return emails;
+            return s.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
         }
         string GetEmailContent()
         {
@@ -162,8 +161,7 @@ namespace com.siemens.hearing.arc.androidapp
 
         string GetCountryName()
         {
-            string country = ARCApp.AppInstance.countryName;
-            return country;
+            return ARCApp.AppInstance.countryName;
         }
 
         void SendEmail()

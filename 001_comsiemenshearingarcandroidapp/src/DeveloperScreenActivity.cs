@@ -166,8 +166,7 @@ namespace com.siemens.hearing.arc.androidapp
 
         async void RecalculateInitialParamenters ()
         {
-            var recalculateTask = Task.Run (() => Recalculate ());
-            await recalculateTask;
+            await Task.Run (() => Recalculate ());
         }
 
         void Recalculate ()

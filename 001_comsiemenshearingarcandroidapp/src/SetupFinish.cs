@@ -185,8 +185,7 @@ namespace com.siemens.hearing.arc.androidapp
         /// </summary>
         async void CreateCommands()
         {   
-            Task t = Task.Run(PrepareApp);
-            await t;
+            await Task.Run(PrepareApp);
             _nextIntent = new Intent(this, typeof(HomeScreenActivity));
             _nextIntent.SetFlags(ActivityFlags.ClearTop);
             ARCApp.AppInstance.IsSetupRunning = false;

@@ -95,8 +95,7 @@ namespace com.siemens.hearing.arc.androidapp
 
         private async void RecalculateInitialParamenters()
         {
-            Task t = Task.Run(() => Recalculate());
-            await t;
+            await Task.Run(() => Recalculate());
         }
 
         private void Recalculate()

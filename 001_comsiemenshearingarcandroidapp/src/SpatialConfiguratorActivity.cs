@@ -177,8 +177,7 @@ namespace com.siemens.hearing.arc.androidapp
             _appCenterTracker.TrackEvents("Log : TimeSpan - " + ts.TotalMinutes.ToString(), null);
             double timeDiff = ts.TotalMilliseconds;
             // Truncates to whole milliseconds before subtracting from the window.
-            double timeLeft = SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS - (long)timeDiff;
-            return timeLeft;
+            return SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS - (long)timeDiff;
         }
 
         private void InitImageButtons()
@@ -608,8 +607,7 @@ namespace com.siemens.hearing.arc.androidapp
         private string GetSavedTimeFromSharedPrefs()
         {
             ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this);
-            string sideLookSetTime = prefs.GetString(SIDELOOKTIMER_KEY, null);
-            return sideLookSetTime;
+            return prefs.GetString(SIDELOOKTIMER_KEY, null);
         }
 
         private void SaveImageReference(int resImage)

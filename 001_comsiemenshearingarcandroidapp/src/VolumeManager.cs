@@ -29,15 +29,13 @@ namespace com.siemens.hearing.arc.androidapp
         public static int GetVolume()
         {
             AudioManager audioManager = (AudioManager)ARCApp.AppInstance.ApplicationContext.GetSystemService(Context.AudioService);
-            int currentVolume = audioManager.GetStreamVolume(Android.Media.Stream.Music);
-            return currentVolume;
+            return audioManager.GetStreamVolume(Android.Media.Stream.Music);
         }
 
         public static int GetMaxDeviceVolume()
         {
             AudioManager audioManager = (AudioManager)ARCApp.AppInstance.ApplicationContext.GetSystemService(Context.AudioService);
-            int maxVolume = audioManager.GetStreamMaxVolume(Android.Media.Stream.Music);
-            return maxVolume;
+            return audioManager.GetStreamMaxVolume(Android.Media.Stream.Music);
         }
 
         public static Dialog ShowVolumeDialog(Context context)

@@ -146,8 +146,7 @@ namespace com.siemens.hearing.arc.androidapp
             // the index throws.
             List<HIProgram> programs = (List<HIProgram>)ProgramManager.GetPrograms();
             int programNo = ConfigurationManager.Instance.ActiveProgramNo;
-            HIProgram activeProgram = programs[programNo - 1];
-            return activeProgram;
+            return programs[programNo - 1];
         }
 
         public int GetSoundLevel()
