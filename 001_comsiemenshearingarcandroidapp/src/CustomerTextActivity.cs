@@ -273,11 +273,11 @@ namespace com.siemens.hearing.arc.androidapp
         {
             for (int i = 0; i < list.Count; i++)
             {
-                int text = list[i].Item1;
+                int textResourceId = list[i].Item1;
                 EnumTextStyle textType = list[i].Item2;
                 // GetString throws if an id does not exist in the resources, so every id in these
                 // lists must be defined. An empty string is allowed and skipped below.
-                string textString = GetString(text);
+                string textString = GetString(textResourceId);
                 if (textString.Length != 0)
                 {
                     TextView textView = (TextView)LayoutInflater.Inflate(Resource.Layout.TextView, null);

@@ -624,15 +624,15 @@ namespace com.siemens.hearing.arc.androidapp
                                 _textViewProgramName.Text = _context.Resources.GetString(resource);
                             }
 
-                            int currentHpCoding = ImageFactory.GetProgramSelectImage(selectedProgram.CodingHpNames);
+                            int programImageId = ImageFactory.GetProgramSelectImage(selectedProgram.CodingHpNames);
 
                             // An image id of 0 means the factory had no image for this coding, so
                             // the slim tinnitus-off image is used in its place.
-                            if (currentHpCoding == 0)
+                            if (programImageId == 0)
                             {
-                                currentHpCoding = Resource.Drawable.Program_Control_Tinnitus_Program_Slim_Off;
+                                programImageId = Resource.Drawable.Program_Control_Tinnitus_Program_Slim_Off;
                             }
-                            _imgViewSelectedProgram.SetImageResource(currentHpCoding);
+                            _imgViewSelectedProgram.SetImageResource(programImageId);
                         }
                     }
                     else
@@ -671,14 +671,14 @@ namespace com.siemens.hearing.arc.androidapp
                                 }
                             }
 
-                            int currentHpCoding = ImageFactory.GetProgramSelectImage(selectedProgram.CodingHpNames);
+                            int programImageId = ImageFactory.GetProgramSelectImage(selectedProgram.CodingHpNames);
 
-                            if (currentHpCoding == 0)
+                            if (programImageId == 0)
                             {
-                                currentHpCoding = Resource.Drawable.Program_Control_Tinnitus_Program_Slim_Off;
+                                programImageId = Resource.Drawable.Program_Control_Tinnitus_Program_Slim_Off;
                             }
                            
-                            _imgViewSelectedProgram.SetImageResource(currentHpCoding);
+                            _imgViewSelectedProgram.SetImageResource(programImageId);
                         }
                     }
 

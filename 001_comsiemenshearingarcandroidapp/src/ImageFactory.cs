@@ -47,32 +47,32 @@ namespace com.siemens.hearing.arc.androidapp
         public static int GetProgramListImage(ProgramList programId)
 		{
 			// Any program not listed below yields 0, which is not a valid drawable id.
-			int isImageId = 0;
+			int imageId = 0;
 			switch (programId)
 			{
 				case ProgramList.PROGRAM_1:
-					isImageId = Resource.Drawable.Program_1_Normal_1x;
+					imageId = Resource.Drawable.Program_1_Normal_1x;
 					break;
 				case ProgramList.PROGRAM_2:
-					isImageId = Resource.Drawable.Program_2_Normal_1x;
+					imageId = Resource.Drawable.Program_2_Normal_1x;
 					break;
 				case ProgramList.PROGRAM_3:
-					isImageId = Resource.Drawable.Program_3_Normal_1x;
+					imageId = Resource.Drawable.Program_3_Normal_1x;
 					break;
 				case ProgramList.PROGRAM_4:
-					isImageId = Resource.Drawable.Program_4_Normal_1x;
+					imageId = Resource.Drawable.Program_4_Normal_1x;
 					break;
 				case ProgramList.PROGRAM_5:
-					isImageId = Resource.Drawable.Program_5_Normal_1x;
+					imageId = Resource.Drawable.Program_5_Normal_1x;
 					break;
 				case ProgramList.PROGRAM_6:
-					isImageId = Resource.Drawable.Program_6_Normal_1x;
+					imageId = Resource.Drawable.Program_6_Normal_1x;
 					break;
 				case ProgramList.PROGRAM_TINNITUS:
-					isImageId = Resource.Drawable.Program_Favorite_Normal_1x;
+					imageId = Resource.Drawable.Program_Favorite_Normal_1x;
 					break;
 			}
-			return isImageId;
+			return imageId;
 		}
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace com.siemens.hearing.arc.androidapp
 		/// <param name="programNameLabel">Program name label.</param>
 		public static int GetProgramListImage(int programNameLabel)
 		{
-			int isImageId = 0;
+			int imageId = 0;
 			// Re-resolved on every call because the tracker is static and has no other
 			// initializer.
 			ResolveContainerObjects();
@@ -260,8 +260,8 @@ namespace com.siemens.hearing.arc.androidapp
 				if (defaultProgramIconsSiemens.Count > 0)
 				{
 					// The int is cast without validation. An undefined label misses the lookup,
-					// and TryGetValue then sets isImageId to 0.
-					defaultProgramIconsSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out isImageId);
+					// and TryGetValue then sets imageId to 0.
+					defaultProgramIconsSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out imageId);
 				}
 				else
 				{
@@ -274,7 +274,7 @@ namespace com.siemens.hearing.arc.androidapp
 				{
 					// The Evvidor table has no PHONE_MODE or WALKING_IN_CITY, so those labels
 					// return 0 for this brand.
-					defaultProgramIconsEvvidor.TryGetValue((EnumProgramNameLabelEvvidor)programNameLabel, out isImageId);
+					defaultProgramIconsEvvidor.TryGetValue((EnumProgramNameLabelEvvidor)programNameLabel, out imageId);
 				}
 				else
 				{
@@ -285,7 +285,7 @@ namespace com.siemens.hearing.arc.androidapp
 			{
 				if (defaultProgramIconsSiemens.Count > 0)
 				{
-					defaultProgramIconsSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out isImageId);
+					defaultProgramIconsSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out imageId);
 				}
 				else
 				{
@@ -296,14 +296,14 @@ namespace com.siemens.hearing.arc.androidapp
 			{
 				if (defaultProgramIconsSiemens.Count > 0)
 				{
-					defaultProgramIconsSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out isImageId);
+					defaultProgramIconsSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out imageId);
 				}
 				else
 				{
 					_appCenterTracker.TrackEvents(LOG_DICTIONARY_NOT_FOUND + ARCDatabase.Brand);
 				}
 			}
-			return isImageId;
+			return imageId;
 		}
 
 		/// <summary>

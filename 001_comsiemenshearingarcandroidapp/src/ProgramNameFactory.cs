@@ -123,14 +123,14 @@ namespace com.siemens.hearing.arc.androidapp
 		{
 			// This default is lost on a miss, because TryGetValue writes 0 into the out argument.
 			// The check at the end restores it.
-			int isString = DefaultProgramName;
+			int programNameId = DefaultProgramName;
 			ResolveContainerObjects();
 			// Only QUADEDOR uses the Evvidor names. Every other brand uses the Siemens table.
 			if (ARCDatabase.Brand == EnumBrandCode.TALTALIN)
 			{
 				if (defaultProgramNamesSiemens.Count > 0)
 				{
-					defaultProgramNamesSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out isString);
+					defaultProgramNamesSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out programNameId);
 				}
 				else
 				{
@@ -143,7 +143,7 @@ namespace com.siemens.hearing.arc.androidapp
 				{
 					// The Evvidor table has no PHONE_MODE or WALKING_IN_CITY, so those labels get
 					// the default name.
-					defaultProgramNamesEvvidor.TryGetValue((EnumProgramNameLabelEvvidor)programNameLabel, out isString);
+					defaultProgramNamesEvvidor.TryGetValue((EnumProgramNameLabelEvvidor)programNameLabel, out programNameId);
 				}
 				else
 				{
@@ -154,7 +154,7 @@ namespace com.siemens.hearing.arc.androidapp
 			{
 				if (defaultProgramNamesSiemens.Count > 0)
 				{
-					defaultProgramNamesSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out isString);
+					defaultProgramNamesSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out programNameId);
 				}
 				else
 				{
@@ -165,7 +165,7 @@ namespace com.siemens.hearing.arc.androidapp
 			{
 				if (defaultProgramNamesSiemens.Count > 0)
 				{
-					defaultProgramNamesSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out isString);
+					defaultProgramNamesSiemens.TryGetValue((EnumProgramNameLabelSiemens)programNameLabel, out programNameId);
 				}
 				else
 				{
@@ -173,10 +173,10 @@ namespace com.siemens.hearing.arc.androidapp
 				}
 			}
 			// This turns a failed lookup (0) back into the default name, so callers never get 0.
-			if (isString == 0) {
-				isString = DefaultProgramName;
+			if (programNameId == 0) {
+				programNameId = DefaultProgramName;
 			}
-			return isString;
+			return programNameId;
 		}
 		#endregion Public Methods
 

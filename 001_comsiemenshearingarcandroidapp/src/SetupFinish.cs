@@ -128,13 +128,13 @@ namespace com.siemens.hearing.arc.androidapp
                 ConfigurationManager.Instance.NoOfTinnitusMasker = null;
                 // The tinnitus numbers are copied into a new list so the program generator gets
                 // its own list.
-                List<object> trainingMaskerNoList = new List<object>(ARCApp.AppInstance.SetupTinitusNumber.Count);
+                List<object> tinnitusMaskerNoList = new List<object>(ARCApp.AppInstance.SetupTinitusNumber.Count);
                 foreach (object c in ARCApp.AppInstance.SetupTinitusNumber)
                 {
-                    trainingMaskerNoList.Add(c);
+                    tinnitusMaskerNoList.Add(c);
                 }
-                var trainingProgramGenerator = new HIProgramGenerator();
-                trainingProgramGenerator.CreateProgramList(programNumber, trainingMaskerNoList);
+                var programGenerator = new HIProgramGenerator();
+                programGenerator.CreateProgramList(programNumber, tinnitusMaskerNoList);
             }
             else
             {
@@ -167,8 +167,8 @@ namespace com.siemens.hearing.arc.androidapp
                         }
                 }
                   // The value reported as the scanning result is the price point itself.
-                  var transducertype = SmartRelayConfigurationManager.GetAllSRCF()[0].PricePoint;
-                  OmnitureTracking.TrackBarcodeScanningResult(transducertype.ToString());
+                  var scannedPricePoint = SmartRelayConfigurationManager.GetAllSRCF()[0].PricePoint;
+                  OmnitureTracking.TrackBarcodeScanningResult(scannedPricePoint.ToString());
             }
             ConfigurationManager.Instance.IsFirstInstallationFinished = true;
             ARCApp.AppInstance.IsSetupRunning = false;

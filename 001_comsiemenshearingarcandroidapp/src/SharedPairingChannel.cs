@@ -21,7 +21,7 @@ namespace com.siemens.hearing.arc.androidapp
 		/// </summary>
 		static readonly string SHARED_FILE_NAME = "Settings.txt";
 		private const string SHARED_FOLDER_NAME = "Taltalin";
-		private const string DictionaryKeyPrefix = "_SharedPairingId_MF";
+		private const string MfDictionaryKeySuffix = "_SharedPairingId_MF";
 
 		/// <summary>
 		/// Application center variable
@@ -344,7 +344,7 @@ namespace com.siemens.hearing.arc.androidapp
 
 			if (ConfigurationManager.Instance.IsMfModeActive)
 			{
-				_appBrand = ApplicationUtils.GetAppBrand() + DictionaryKeyPrefix;
+				_appBrand = ApplicationUtils.GetAppBrand() + MfDictionaryKeySuffix;
 			}
 			else
 			{

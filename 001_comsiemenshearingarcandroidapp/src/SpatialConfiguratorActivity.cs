@@ -137,16 +137,16 @@ namespace com.siemens.hearing.arc.androidapp
             {
                 // The value is the time left in the fifteen-minute window. Example: a time saved 5
                 // minutes ago leaves 900000 - 300000 = 600000 ms.
-                long diffrenceInTime = (long)CalculateRemainingTime(lastSideLookSetTime);
+                long remainingTime = (long)CalculateRemainingTime(lastSideLookSetTime);
                 // With time left, the timer is posted again for only the remaining part. If the
                 // window has run out, or the time is unparsable, the view falls back to the
                 // default image.
-                if ((diffrenceInTime > 0) && diffrenceInTime < SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS)
+                if ((remainingTime > 0) && remainingTime < SIDELOOK_IMAGE_RESET_TIME_IN_MILLISECONDS)
                 {
                     // The default image needs no reset, so no timer is set for it.
                     if (imageStateToSetOnMainUI != Resource.Drawable.hearfit_default)
                     {
-                        SetTimer(imageStateToSetOnMainUI, diffrenceInTime);
+                        SetTimer(imageStateToSetOnMainUI, remainingTime);
                     }
                 }
                 else
